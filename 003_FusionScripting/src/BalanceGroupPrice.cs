@@ -1,0 +1,106 @@
+using System;
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+
+namespace Fusion.Scripting
+{
+	public unsafe partial class BalanceGroupPrice : BasicTradeRetailPrice, ISubscribable, IDisposable
+	{
+		/// <summary>
+		/// Hides the base field of the same name; the base keeps its own pointer to the same native
+		/// object, set through its SetScriptObj.
+		/// </summary>
+		private CcgSSBalanceGroupPrice* fScriptObj;
+
+		private Dictionary<IntPtr, IDisposable> fDependencies;
+
+		private ISubscribable fSubscriber;
+
+		private void OnDispose()
+		{
+			this.Cleanup();
+		}
+
+		private void OnFinalize()
+		{
+			this.Cleanup();
+			GC.SuppressFinalize(this);
+		}
+
+		internal CcgSSBalanceGroupPrice* GetScriptObj()
+		{
+			return this.fScriptObj;
+		}
+
+		public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
+			if (dictionary != null)
+			{
+				IntPtr intPtr = (IntPtr)((void*)scriptObj);
+				if (!dictionary.ContainsKey(intPtr))
+				{
+					dictionary.Add(intPtr, dependency);
+				}
+			}
+		}
+
+		public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
+			if (dictionary != null)
+			{
+				IntPtr intPtr = (IntPtr)((void*)scriptObj);
+				if (dictionary.ContainsKey(intPtr))
+				{
+					dictionary.Remove(intPtr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Order matters: the base pointer is set first, then a reference is added for this level,
+		/// so the one native object carries a reference per wrapper level.
+		/// </summary>
+		protected void SetScriptObj(CcgSSBalanceGroupPrice* scriptObj)
+		{
+			base.SetScriptObj((CcgSSBasicTradeRetailPrice*)scriptObj);
+			Module1.AddRef((CssObject*)scriptObj);
+			this.fScriptObj = scriptObj;
+		}
+
+		/// <summary>
+		/// Own Cleanup runs first; the finally makes sure base cleanup still runs when it throws,
+		/// on both the disposing and the finalizer path.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.OnDispose();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.OnFinalize();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using PseudonymousClawfoot;
+using PseudonymousClawfoot.Scripting;
+
+namespace Fusion.Scripting
+{
+    public partial class CalculatedPrices : ISubscribable, IDisposable
+    {
+        private unsafe CffSSObjPrices* fScriptObj;
+        private Dictionary<IntPtr, IDisposable> fDependencies;
+        private ISubscribable fSubscriber;
+
+
+        #region Construction and Disposal
+
+        protected unsafe CalculatedPrices(CffSSObjPrices* scriptObj)
+        {
+            fScriptObj = scriptObj; 
+            if (fScriptObj != null) fScriptObj->AddRef();
+        }
+
+
+        internal unsafe CalculatedPrices(ISubscribable subscriber, CffSSObjPrices* scriptObj)
+        {
+            fScriptObj = scriptObj;
+            
+            fSubscriber = subscriber;
+            fSubscriber.Subscribe(this, (CssObject*)scriptObj);
+            
+            fDependencies = new Dictionary<IntPtr, IDisposable>();
+        }
+
+
+        ~CalculatedPrices() {
+        	Cleanup();
+        }
+        
+        public void Dispose(
+        ) {
+        	Cleanup();
+        	GC.SuppressFinalize(this);
+        }
+
+
+        #endregion 
+
+
+        internal unsafe CffSSObjPrices* GetScriptObj() { return fScriptObj; }
+
+
+        #region Subscribing
+
+        public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr ptr = new IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(ptr))
+                {
+                    fDependencies.Add(ptr, dependency);
+                }
+            }
+        }
+
+
+        public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr ptr = new IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(ptr))
+                {
+                    fDependencies.Remove(ptr);
+                }
+            }
+        }
+
+
+        #endregion
+
+
+        protected unsafe void SetScriptObj(CffSSObjPrices* scriptObj) { fScriptObj = scriptObj; }
+
+
+
+
+	}
+}

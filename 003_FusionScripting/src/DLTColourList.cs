@@ -1,0 +1,183 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+namespace Fusion.Scripting
+{
+  public unsafe partial class DLTColourList : ISubscribable, IDisposable     
+  {
+    //*************
+    // Fields
+    //*************
+    private unsafe CcgSSDLTColourList* fScriptObj;
+    /// <summary>
+    /// Only the subscriber constructor creates this, so only such wrappers accept dependencies.
+    /// </summary>
+    private Dictionary<IntPtr, IDisposable> fDependencies = null;
+    private ISubscribable fSubscriber;
+
+    //*************
+    // Construction & destruction
+    //**************
+	public unsafe 
+	DLTColourList(
+	)
+	{
+      // Raw native block of 72 bytes that the native constructor builds the list in place.
+      void* memory = Module1.utBaseAllocPtr(72UL);
+      CcgSSDLTColourList* scriptObj;
+      try
+      {
+        // A failed allocation leaves the wrapper holding a null pointer instead of throwing.
+        scriptObj = (memory != null) ? Module1.ConstructDLTColourList((CcgSSDLTColourList*)memory) : null;
+      }
+      catch
+      {
+        // If the native constructor throws, the block is freed so it is not lost, then the error
+        // is rethrown.
+        Module1.FreeBase(memory);
+        throw;
+      }
+      fScriptObj = scriptObj;
+    }
+
+	protected unsafe 
+	DLTColourList(
+	CcgSSDLTColourList* scriptObj
+	)
+	{
+      fScriptObj = scriptObj;
+      if (fScriptObj != null)
+      {
+        // Wrapping an existing native object takes a reference on it; a null pointer takes none.
+        Module1.AddReference((CssObject*)fScriptObj);
+      }
+    }
+
+    internal unsafe 
+    DLTColourList(
+    ISubscribable subscriber,        
+    CcgSSDLTColourList* scriptObj
+    )
+	{
+      // This constructor takes no reference of its own; it registers with the subscriber keyed by
+      // the pointer.
+      fScriptObj = scriptObj;
+      fSubscriber = subscriber;
+      fSubscriber.Subscribe(this, (CssObject*)scriptObj);
+      // Created after subscribing, so this wrapper can in turn hold its own dependents.
+      fDependencies = new Dictionary<IntPtr, IDisposable>();
+    }
+
+	private void ReleaseOnDispose(
+	)
+	{
+		Cleanup();
+	}
+
+	private void ReleaseOnFinalize(
+	)
+	{
+		Cleanup();
+		GC.SuppressFinalize(this);
+	}
+
+    //**********************
+    // Public functions
+    //**********************
+	public 
+	void 
+	Dispose(
+	)
+	{
+		// Releases through the disposing path, then stops the finalizer from releasing again.
+		Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+
+	internal unsafe 
+	CcgSSDLTColourList* 
+	GetScriptObj(
+	)
+	{
+		return( fScriptObj ); 
+	}
+
+    //********************
+    // Subscribe functions 
+    //********************
+    public unsafe virtual 
+    void 
+    Subscribe(
+	IDisposable dependency,
+	CssObject* scriptObj
+    )
+    {
+      if (fDependencies != null) 
+      {
+        // The native pointer is the key, so one native object maps to at most one dependent
+        // wrapper.
+        IntPtr hashcode = new IntPtr( scriptObj );
+        // A second subscription for the same pointer keeps the first wrapper and drops the new
+        // one.
+        if (!fDependencies.ContainsKey( hashcode ) ) 
+        {
+          fDependencies.Add(hashcode, dependency);
+        }
+      }
+    }
+    
+    public unsafe virtual 
+    void
+    Unsubscribe(
+	IDisposable dependency, 
+	CssObject* scriptObj
+    )
+    {
+      if (fDependencies != null) 
+      {
+        IntPtr hashcode = new IntPtr( scriptObj );
+        // Removal goes by pointer alone; the dependency argument is not compared.
+        if (fDependencies.ContainsKey( hashcode ) ) 
+        {
+          fDependencies.Remove( hashcode );
+        }
+      }
+    }
+
+    protected unsafe 
+    void 
+    SetScriptObj(
+      CcgSSDLTColourList* scriptObj
+    ) 
+    {
+      // Only stores the pointer; no reference is added here.
+      fScriptObj = scriptObj;
+    }
+
+
+    /// <summary>
+    /// Lets this method see corrupted-state exceptions raised from native code during release.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual 
+	void 
+	Dispose(
+	[MarshalAs(UnmanagedType.U1)] 
+    bool disposing
+	)
+	{
+		if (disposing)
+		{
+            ReleaseOnDispose();
+		}
+		else
+		{
+            ReleaseOnFinalize();
+		}
+	}
+    
+  } // class
+
+  
+} // namespace

@@ -1,0 +1,115 @@
+using System;
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+
+namespace Fusion.Scripting
+{
+	public unsafe partial class EnhancedPreviewList : ISubscribable, IDisposable
+	{
+		private CcgSSEnhancedPreviewList* fScriptObj;
+
+		private Dictionary<IntPtr, IDisposable> fDependencies;
+
+		private ISubscribable fSubscriber;
+
+		/// <summary>
+		/// Shares ownership by adding a reference; a null pointer is stored without one.
+		/// </summary>
+		protected EnhancedPreviewList(CcgSSEnhancedPreviewList* scriptObj)
+		{
+			this.fScriptObj = scriptObj;
+			CcgSSEnhancedPreviewList* ptr = this.fScriptObj;
+			if (ptr != null)
+			{
+				Module1.AddRef((CssObject*)ptr);
+			}
+		}
+
+		/// <summary>
+		/// The parent is subscribed before fDependencies is set, so Subscribe calls on this object
+		/// before that line are no-ops. No reference is added in this form.
+		/// </summary>
+		internal EnhancedPreviewList(ISubscribable subscriber, CcgSSEnhancedPreviewList* scriptObj)
+		{
+			fScriptObj = scriptObj;
+			fSubscriber = subscriber;
+			fSubscriber.Subscribe(this, (CssObject*)scriptObj);
+			fDependencies = new Dictionary<IntPtr, IDisposable>();
+		}
+
+		private void OnDispose()
+		{
+			this.Cleanup();
+		}
+
+		private void OnFinalize()
+		{
+			this.Cleanup();
+			GC.SuppressFinalize(this);
+		}
+
+		internal CcgSSEnhancedPreviewList* GetScriptObj()
+		{
+			return this.fScriptObj;
+		}
+
+		/// <summary>
+		/// Ignored when the table is absent; a repeated address keeps the first wrapper.
+		/// </summary>
+		public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
+			if (dictionary != null)
+			{
+				IntPtr intPtr = (IntPtr)((void*)scriptObj);
+				if (!dictionary.ContainsKey(intPtr))
+				{
+					dictionary.Add(intPtr, dependency);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Removal looks only at the address; the dependency argument is unused.
+		/// </summary>
+		public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
+			if (dictionary != null)
+			{
+				IntPtr intPtr = (IntPtr)((void*)scriptObj);
+				if (dictionary.ContainsKey(intPtr))
+				{
+					dictionary.Remove(intPtr);
+				}
+			}
+		}
+
+		protected void SetScriptObj(CcgSSEnhancedPreviewList* scriptObj)
+		{
+			this.fScriptObj = scriptObj;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.OnDispose();
+			}
+			else
+			{
+				this.OnFinalize();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

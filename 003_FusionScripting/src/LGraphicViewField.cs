@@ -1,0 +1,104 @@
+using System;
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+
+namespace Fusion.Scripting
+{
+	public unsafe partial class LGraphicViewField : LLayField, ISubscribable, IDisposable
+	{
+		/// <summary>
+		/// Hides the base field; the base keeps its own pointer to the same native object.
+		/// </summary>
+		private CffSSGraphicViewField* fScriptObj;
+
+		private Dictionary<IntPtr, IDisposable> fDependencies;
+
+		private ISubscribable fSubscriber;
+
+		private void OnDispose()
+		{
+			this.Cleanup();
+		}
+
+		private void OnFinalize()
+		{
+			this.Cleanup();
+			GC.SuppressFinalize(this);
+		}
+
+		internal CffSSGraphicViewField* GetScriptObj()
+		{
+			return this.fScriptObj;
+		}
+
+		public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
+			if (dictionary != null)
+			{
+				IntPtr intPtr = (IntPtr)((void*)scriptObj);
+				if (!dictionary.ContainsKey(intPtr))
+				{
+					dictionary.Add(intPtr, dependency);
+				}
+			}
+		}
+
+		public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
+			if (dictionary != null)
+			{
+				IntPtr intPtr = (IntPtr)((void*)scriptObj);
+				if (dictionary.ContainsKey(intPtr))
+				{
+					dictionary.Remove(intPtr);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The base pointer is set first, then this level adds its own reference, so the native
+		/// object holds one per wrapper level.
+		/// </summary>
+		protected void SetScriptObj(CffSSGraphicViewField* scriptObj)
+		{
+			base.SetScriptObj((CssoLayField*)scriptObj);
+			Module1.AddRef((CssObject*)scriptObj);
+			this.fScriptObj = scriptObj;
+		}
+
+		/// <summary>
+		/// The finally guarantees base cleanup even if this level's Cleanup throws, on both paths.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.OnDispose();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.OnFinalize();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

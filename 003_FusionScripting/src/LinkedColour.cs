@@ -1,0 +1,143 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+namespace Fusion.Scripting
+{
+  public unsafe partial class LinkedColour : ISubscribable, IDisposable     
+  {
+    //*************
+    // Fields
+    //*************
+    
+    private unsafe CcgColourType* fScriptObj;
+    /// <summary>
+    /// Stays null unless a constructor assigns it, so Subscribe and Unsubscribe do nothing until
+    /// then.
+    /// </summary>
+    private Dictionary<IntPtr, IDisposable> fDependencies = null;
+    private ISubscribable fSubscriber;
+
+    //*************
+    // Construction & destruction
+    //**************
+
+	private void ReleaseOnDispose(
+	)
+	{
+		Cleanup();
+	}
+
+	private void ReleaseOnFinalize(
+	)
+	{
+		Cleanup();
+		GC.SuppressFinalize(this);
+	}
+
+    //**********************
+    // Public functions
+    //**********************
+	public 
+	void 
+	Dispose(
+	)
+	{
+		// Releases through the disposing path, then stops the finalizer from releasing again.
+		Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+
+	internal unsafe 
+	CcgColourType* 
+	GetScriptObj(
+	)
+	{
+		return( fScriptObj ); 
+	}
+
+    //********************
+    // Subscribe functions 
+    //********************
+    public unsafe virtual 
+    void 
+    Subscribe(
+	IDisposable dependency,
+	CssObject* scriptObj
+    )
+    {
+      if (fDependencies != null) 
+      {
+        // The native pointer is the key, so one native object maps to at most one dependent
+        // wrapper.
+        IntPtr hashcode = new IntPtr( scriptObj );
+        // A second subscription for the same pointer keeps the first wrapper and drops the new
+        // one.
+        if (!fDependencies.ContainsKey( hashcode ) ) 
+        {
+          fDependencies.Add(hashcode, dependency);
+        }
+      }
+    }
+    
+    public unsafe virtual 
+    void
+    Unsubscribe(
+	IDisposable dependency, 
+	CssObject* scriptObj
+    )
+    {
+      if (fDependencies != null) 
+      {
+        IntPtr hashcode = new IntPtr( scriptObj );
+        // Removal goes by pointer alone; the dependency argument is not compared.
+        if (fDependencies.ContainsKey( hashcode ) ) 
+        {
+          fDependencies.Remove( hashcode );
+        }
+      }
+    }
+
+    protected unsafe 
+    void 
+    SetScriptObj(
+      CcgColourType* scriptObj
+    ) 
+    {
+      // Only stores the pointer; no reference is added here.
+      fScriptObj = scriptObj;
+    }
+
+
+    /// <summary>
+    /// Lets this method see corrupted-state exceptions raised from native code during release.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual 
+	void 
+	Dispose(
+	[MarshalAs(UnmanagedType.U1)] 
+    bool disposing
+	)
+	{
+		if (disposing)
+		{
+            ReleaseOnDispose();
+		}
+		else
+		{
+            ReleaseOnFinalize();
+		}
+	}
+    
+    /// <summary>
+    /// None is 0, the default of an unassigned value.
+    /// </summary>
+    public enum EAlternateType
+    {
+      None                              =0,
+      Linked                            =1,
+      Material                          =2
+    }
+  } // class 
+}

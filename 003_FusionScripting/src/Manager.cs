@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+
+namespace Fusion.Scripting
+{
+  public partial class Manager : MarshalByRefObject, IDisposable, ISubscribable
+  {
+    /// <summary>
+    /// Holds the last error code set by a derived manager's Unsubscribe when closing a dependent
+    /// object; zero means no error.
+    /// </summary>
+    protected short fLastError;
+    /// <summary>
+    /// Keyed by the address of the script object, so each script object maps to at most one managed
+    /// wrapper.
+    /// </summary>
+    protected Dictionary<IntPtr, IDisposable> fDependencies;
+
+    public short LastError { get { return fLastError; } }
+
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+    {
+      // Both branches call Cleanup; only the false branch also suppresses finalization.
+      if (A_0)
+      {
+        this.Cleanup();
+      }
+      else
+      {
+        Cleanup();
+        GC.SuppressFinalize(this);
+      }
+    }
+
+    // implements ISubscribable
+    public virtual unsafe void Subscribe(IDisposable @object, CssObject* scriptObj)
+    {
+      if (fDependencies != null)
+      {
+        // The pointer value itself is the key, so the same script object always maps to the same
+        // entry.
+        IntPtr objAddr = new IntPtr(scriptObj);
+        // A second Subscribe for an address already present is ignored and keeps the first
+        // wrapper.
+        if (!fDependencies.ContainsKey(objAddr))
+          fDependencies.Add(objAddr, @object);
+      }
+    }
+
+    public virtual unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
+    {
+      if (fDependencies != null)
+      {
+        IntPtr objAddr = new IntPtr(scriptObj);
+        // The removal only runs when the key is absent, so as written an existing entry is never
+        // removed here.
+        if (!fDependencies.ContainsKey(objAddr))
+          fDependencies.Remove(objAddr);
+      }
+    }
+
+    // no expiry of the remoting lease
+    public override Object InitializeLifetimeService()
+    {
+      // Returning null gives the remoting object an infinite lease, so it stays alive until the
+      // process or domain ends.
+      return null;
+    }
+
+    // implements IDisposable
+    public void Dispose()
+    {
+      // Disposes and then suppresses finalization, so a finalizer never runs Cleanup a second
+      // time.
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+
+} // namespace Fusion.Scripting

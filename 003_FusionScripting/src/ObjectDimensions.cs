@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using PseudonymousClawfoot;
+using PseudonymousClawfoot.Scripting;
+
+namespace Fusion.Scripting
+{
+    public partial class ObjectDimensions : ISubscribable, IDisposable
+    {
+        private unsafe CffScriptedObjDims* fScriptObj;
+        private Dictionary<IntPtr, IDisposable> fDependencies;
+        private ISubscribable fSubscriber;
+
+
+        #region Construction and Disposal
+
+        public unsafe ObjectDimensions()
+            : base()
+        {
+            void* memory = Module1.utBaseAllocPtr(208);
+            bool constructed = false;
+            try
+            {
+                fScriptObj = memory != null ? Module1.ConstructObjDims((CffScriptedObjDims*)memory) : null;
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed) Module1.FreeBase(memory);
+            }
+        }
+
+
+        ~ObjectDimensions() {
+        	Cleanup();
+        }
+        
+        public void Dispose(
+        ) {
+        	Cleanup();
+        	GC.SuppressFinalize(this);
+        }
+
+
+        #endregion 
+
+
+        internal unsafe CffScriptedObjDims* GetScriptObj() { return fScriptObj; }
+
+
+        #region Subscribing
+
+        public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr ptr = new IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(ptr))
+                {
+                    fDependencies.Add(ptr, dependency);
+                }
+            }
+        }
+
+
+        public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr ptr = new IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(ptr))
+                {
+                    fDependencies.Remove(ptr);
+                }
+            }
+        }
+
+
+        #endregion
+
+
+        protected unsafe void SetScriptObj(CffScriptedObjDims* scriptObj) { fScriptObj = scriptObj; }
+
+
+
+
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+
+namespace Fusion.Scripting
+{
+  public class RoomManager : Manager
+  {
+    public RoomManager()
+       : base(IntPtr.Zero, UserFoldersMode.LegacyFolders)
+    { }
+
+    /// <summary>
+    /// A null room is ignored; otherwise disposal runs the room's own cleanup.
+    /// </summary>
+    public void CloseRoom(Room room)
+    {
+      if (room != null)
+        ((IDisposable)room).Dispose();
+    }
+
+    // ISubscribable
+    public new virtual unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
+    {
+      if (fDependencies != null)
+      {
+        IntPtr objAddr = new IntPtr(scriptObj);
+        // Same absent-key test as in Manager, so the close and removal below run only for
+        // addresses not registered.
+        if (!fDependencies.ContainsKey(objAddr))
+        {
+          Room room = @object as Room;
+          if (room != null)
+          {
+            short err = 0;
+            CfnRoom* rooter = room.GetScriptObj();
+            // A null script object skips the close, and LastError is reset to zero.
+            if (rooter != null)
+              err = rmCloseRoom(rooter->getAuxNode());
+            fLastError = err;
+          }
+          fDependencies.Remove(objAddr);
+        }
+      }
+    }
+
+  } // class RoomManager
+
+} // namespace Fusion.Scripting

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using PseudonymousClawfoot;
+using PseudonymousClawfoot.Scripting;
+
+namespace Fusion.Scripting
+{
+    public partial class RoomTileObj : ISubscribable, IDisposable
+    {
+        private unsafe CffSSTileAreaObj* fScriptObj;
+        private Dictionary<IntPtr, IDisposable> fDependencies;
+        private ISubscribable fSubscriber;
+
+
+        #region Construction and Disposal
+
+        protected unsafe RoomTileObj(CffSSTileAreaObj* scriptObj)
+        {
+            fScriptObj = scriptObj; 
+            if (fScriptObj != null) fScriptObj->AddRef();
+        }
+
+
+        internal unsafe RoomTileObj(ISubscribable subscriber, CffSSTileAreaObj* scriptObj)
+        {
+            fScriptObj = scriptObj;
+            
+            fSubscriber = subscriber;
+            fSubscriber.Subscribe(this, (CssObject*)scriptObj);
+            
+            fDependencies = new Dictionary<IntPtr, IDisposable>();
+        }
+
+
+        ~RoomTileObj() {
+        	Cleanup();
+        }
+        
+        public void Dispose(
+        ) {
+        	Cleanup();
+        	GC.SuppressFinalize(this);
+        }
+
+
+        #endregion 
+
+
+        internal unsafe CffSSTileAreaObj* GetScriptObj() { return fScriptObj; }
+
+
+        #region Subscribing
+
+        public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr ptr = new IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(ptr))
+                {
+                    fDependencies.Add(ptr, dependency);
+                }
+            }
+        }
+
+
+        public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr ptr = new IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(ptr))
+                {
+                    fDependencies.Remove(ptr);
+                }
+            }
+        }
+
+
+        #endregion
+
+
+        protected unsafe void SetScriptObj(CffSSTileAreaObj* scriptObj) { fScriptObj = scriptObj; }
+
+
+
+
+	}
+}

@@ -19,7 +19,7 @@ namespace Fusion.Scripting
         /// </summary>
         public AutoFeatureUnit(AutoFeatureUnit autoFeatureUnit)
         {
-            void* memory = ScriptFO.utBaseAllocPtr(192UL);
+            void* memory = Module1.utBaseAllocPtr(192UL);
             CcgAutoFeatureUnit* scriptObj = null;
             bool constructed = false;
             try
@@ -27,7 +27,7 @@ namespace Fusion.Scripting
                 // A null allocation skips the copy and leaves the new wrapper with a null pointer.
                 if (memory != null)
                 {
-                    scriptObj = ScriptFO.CopyAutoFeatureUnit((CcgAutoFeatureUnit*)memory, autoFeatureUnit.fScriptObj);
+                    scriptObj = Module1.CopyAutoFeatureUnit((CcgAutoFeatureUnit*)memory, autoFeatureUnit.fScriptObj);
                 }
                 constructed = true;
             }
@@ -35,7 +35,7 @@ namespace Fusion.Scripting
             {
                 if (!constructed)
                 {
-                    ScriptFO.FreeBase(memory);
+                    Module1.FreeBase(memory);
                 }
             }
             // The copy registers itself with the source, so the source records it as a dependent
@@ -52,7 +52,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                ScriptFO.rtcAddRef((CssObject*)fScriptObj);
+                Module1.rtcAddRef((CssObject*)fScriptObj);
             }
         }
         /// <summary>

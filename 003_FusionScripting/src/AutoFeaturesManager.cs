@@ -38,7 +38,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                ScriptFO.rtcAddRef((CssObject*)fScriptObj);
+                Module1.rtcAddRef((CssObject*)fScriptObj);
             }
         }
         /// <summary>

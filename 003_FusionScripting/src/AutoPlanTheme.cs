@@ -18,7 +18,7 @@ namespace Fusion.Scripting
         /// </summary>
         public AutoPlanTheme()
         {
-            void* memory = ScriptFO.utBaseAllocPtr(304UL);
+            void* memory = Module1.utBaseAllocPtr(304UL);
             CcgAutoplanTheme* scriptObj = null;
             bool constructed = false;
             try
@@ -26,7 +26,7 @@ namespace Fusion.Scripting
                 // A null allocation leaves the pointer null and skips construction.
                 if (memory != null)
                 {
-                    scriptObj = ScriptFO.ConstructAutoplanTheme((CcgAutoplanTheme*)memory);
+                    scriptObj = Module1.ConstructAutoplanTheme((CcgAutoplanTheme*)memory);
                 }
                 constructed = true;
             }
@@ -34,7 +34,7 @@ namespace Fusion.Scripting
             {
                 if (!constructed)
                 {
-                    ScriptFO.FreeBase(memory);
+                    Module1.FreeBase(memory);
                 }
             }
             // No reference is added and no dependency table is made, so this instance does not
@@ -49,7 +49,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                ScriptFO.rtcAddRef((CssObject*)fScriptObj);
+                Module1.rtcAddRef((CssObject*)fScriptObj);
             }
         }
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using PseudonymousClawfoot;
-using PseudonymousClawfoot.Scripting;
+using Fusion;
+using Fusion.Scripting;
 
 namespace Fusion.Scripting
 {

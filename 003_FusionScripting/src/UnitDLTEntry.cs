@@ -18,7 +18,7 @@ namespace Fusion.Scripting
         /// </summary>
         public UnitDLTEntry()
         {
-            void* memory = ScriptFO.utBaseAllocPtr(104UL);
+            void* memory = Module1.utBaseAllocPtr(104UL);
             CcgSSUnitDLTEntryInfo* scriptObj = null;
             bool constructed = false;
             try
@@ -27,7 +27,7 @@ namespace Fusion.Scripting
                 // up holding a null pointer.
                 if (memory != null)
                 {
-                    scriptObj = ScriptFO.ConstructUnitDLTEntryInfo((CcgSSUnitDLTEntryInfo*)memory);
+                    scriptObj = Module1.ConstructUnitDLTEntryInfo((CcgSSUnitDLTEntryInfo*)memory);
                 }
                 constructed = true;
             }
@@ -35,7 +35,7 @@ namespace Fusion.Scripting
             {
                 if (!constructed)
                 {
-                    ScriptFO.FreeBase(memory);
+                    Module1.FreeBase(memory);
                 }
             }
             // No reference is added and no dependency table is created, so this instance tracks no
@@ -48,7 +48,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                ScriptFO.rtcAddRef((CssObject*)fScriptObj);
+                Module1.rtcAddRef((CssObject*)fScriptObj);
             }
         }
         /// <summary>

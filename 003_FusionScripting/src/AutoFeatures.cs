@@ -34,7 +34,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             // Handle constructors copying this object
             if (fScriptObj != null)
-                fScriptObj->AddRef();
+                Module1.AddReference((CssObject*)fScriptObj);
         }
 
         /// <summary>
@@ -59,6 +59,13 @@ namespace Fusion.Scripting
         ///////////////////////////////////////////////////////
         // Functions
         ///////////////////////////////////////////////////////
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
 
         internal unsafe CacScriptAutoFeatures* GetScriptObj()
         {

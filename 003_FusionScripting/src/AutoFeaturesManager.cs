@@ -38,7 +38,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                Module1.rtcAddRef((CssObject*)fScriptObj);
+                Module1.AddReference((CssObject*)fScriptObj);
             }
         }
         /// <summary>
@@ -56,6 +56,13 @@ namespace Fusion.Scripting
         {
             Dispose(false);
         }
+        private void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         internal CcgSSAutoFeaturesManager* GetScriptObj()
         {
             return fScriptObj;

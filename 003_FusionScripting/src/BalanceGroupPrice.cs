@@ -30,6 +30,13 @@ namespace Fusion.Scripting
 			GC.SuppressFinalize(this);
 		}
 
+		private void Cleanup()
+		{
+			if (this.fScriptObj != null)
+				ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+			this.fScriptObj = null;
+		}
+
 		internal CcgSSBalanceGroupPrice* GetScriptObj()
 		{
 			return this.fScriptObj;
@@ -68,7 +75,7 @@ namespace Fusion.Scripting
 		protected void SetScriptObj(CcgSSBalanceGroupPrice* scriptObj)
 		{
 			base.SetScriptObj((CcgSSBasicTradeRetailPrice*)scriptObj);
-			Module1.AddRef((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 			this.fScriptObj = scriptObj;
 		}
 

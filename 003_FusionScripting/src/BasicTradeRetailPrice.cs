@@ -15,6 +15,10 @@ namespace Fusion.Scripting
 
 		private ISubscribable fSubscriber;
 
+		protected BasicTradeRetailPrice()
+		{
+		}
+
 		/// <summary>
 		/// Takes its own reference on the native object, so the wrapper shares ownership; a null
 		/// pointer is accepted and left without a reference.
@@ -25,7 +29,7 @@ namespace Fusion.Scripting
 			CcgSSBasicTradeRetailPrice* ptr = this.fScriptObj;
 			if (ptr != null)
 			{
-				Module1.AddRef((CssObject*)ptr);
+				Module1.AddReference((CssObject*)ptr);
 			}
 		}
 
@@ -51,6 +55,13 @@ namespace Fusion.Scripting
 		{
 			this.Cleanup();
 			GC.SuppressFinalize(this);
+		}
+
+		private void Cleanup()
+		{
+			if (this.fScriptObj != null)
+				ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+			this.fScriptObj = null;
 		}
 
 		internal CcgSSBasicTradeRetailPrice* GetScriptObj()

@@ -13,7 +13,7 @@ public unsafe partial class BatchSet : Fusion.Scripting.ISubscribable, System.ID
         CfnBatchSet* ptr1 = this.fScriptObj;
         if (ptr1 != null)
         {
-            Fusion.Scripting.Module1.eal((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
         }
         return;
     }
@@ -64,6 +64,13 @@ public unsafe partial class BatchSet : Fusion.Scripting.ISubscribable, System.ID
         this.Cleanup();
         System.GC.SuppressFinalize(this);
         return;
+    }
+
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
     }
 
     internal CfnBatchSet* GetScriptObj()

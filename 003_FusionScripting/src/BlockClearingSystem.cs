@@ -62,7 +62,7 @@ public unsafe partial class BlockClearingSystem : SeriesDependent, ISubscribable
 			{
 				if (memory != null)
 				{
-					scriptObj = Module1.CreateScriptObj((CcgBlockClearingSystem*)memory);
+					scriptObj = Module1.ConstructBlockClearingSystem((CcgBlockClearingSystem*)memory);
 					created = true;
 				}
 				else
@@ -104,6 +104,13 @@ public unsafe partial class BlockClearingSystem : SeriesDependent, ISubscribable
 		GC.SuppressFinalize(this);
 	}
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal CcgBlockClearingSystem* GetScriptObj()
 	{
 		return fScriptObj;
@@ -131,5 +138,15 @@ public unsafe partial class BlockClearingSystem : SeriesDependent, ISubscribable
 				fDependencies.Remove(key);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The base gets the pointer first, then this wrapper takes its own native reference.
+	/// </summary>
+	protected void SetScriptObj(CcgBlockClearingSystem* scriptObj)
+	{
+		SetScriptObj((CssObject*)scriptObj);
+		Module1.AddReference((CssObject*)scriptObj);
+		fScriptObj = scriptObj;
 	}
 }

@@ -17,7 +17,7 @@ namespace Fusion.Scripting
         protected unsafe BlockInfoManager(CffBlockInfoManager* scriptObj)
         {
             fScriptObj = scriptObj; 
-            if (fScriptObj != null) fScriptObj->AddRef();
+            if (fScriptObj != null) Module1.AddReference((CssObject*)fScriptObj);
         }
 
 
@@ -45,6 +45,13 @@ namespace Fusion.Scripting
 
         #endregion 
 
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
 
         internal unsafe CffBlockInfoManager* GetScriptObj() { return fScriptObj; }
 

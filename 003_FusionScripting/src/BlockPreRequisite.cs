@@ -62,7 +62,7 @@ public unsafe partial class BlockPreRequisite : SeriesDependent, ISubscribable, 
 			{
 				if (memory != null)
 				{
-					scriptObj = Module1.CreateScriptObj((CcgBlockPreRequisites*)memory);
+					scriptObj = Module1.ConstructBlockPreRequisites((CcgBlockPreRequisites*)memory);
 					created = true;
 				}
 				else
@@ -104,6 +104,13 @@ public unsafe partial class BlockPreRequisite : SeriesDependent, ISubscribable, 
 		GC.SuppressFinalize(this);
 	}
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal CcgBlockPreRequisites* GetScriptObj()
 	{
 		return fScriptObj;
@@ -140,5 +147,15 @@ public unsafe partial class BlockPreRequisite : SeriesDependent, ISubscribable, 
 	{
 		ByValue = 0,
 		ByWidth = 1
+	}
+
+	/// <summary>
+	/// The base gets the pointer first, then this wrapper takes its own native reference.
+	/// </summary>
+	protected void SetScriptObj(CcgBlockPreRequisites* scriptObj)
+	{
+		SetScriptObj((CssObject*)scriptObj);
+		Module1.AddReference((CssObject*)scriptObj);
+		fScriptObj = scriptObj;
 	}
 }

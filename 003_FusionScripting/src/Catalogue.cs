@@ -12,7 +12,7 @@ public unsafe partial class Catalogue : Fusion.Scripting.ISubscribable, System.I
         CcgSSCatalogue* ptr1 = this.fScriptObj;
         if (ptr1 != null)
         {
-            Fusion.Scripting.Module1.eal((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
         }
         return;
     }
@@ -62,6 +62,18 @@ public unsafe partial class Catalogue : Fusion.Scripting.ISubscribable, System.I
         this.Cleanup();
         System.GC.SuppressFinalize(this);
         return;
+    }
+
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
+    }
+
+    internal CcgInstance* GetCulCatalogue()
+    {
+        return this.fScriptObj->getCulCatalogue();
     }
 
     internal CcgSSCatalogue* GetScriptObj()

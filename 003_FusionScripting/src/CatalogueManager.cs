@@ -1,4 +1,5 @@
 using System;
+using static Fusion.Scripting.Module1;
 using System.Collections.Generic;
 using System.IO;
 
@@ -32,6 +33,36 @@ namespace Fusion.Scripting
       return OpenCatalogue(fileName, FileAccess.Read);
     }
 
+    // opens a catalogue; createNew makes a new, empty catalogue file to write, and a base catalogue
+    // file opens the catalogue as a child of that base
+    public unsafe FullCatalogue OpenCatalogue(String fileName, FileAccess access, bool createNew, String baseCatalogue)
+    {
+      CfuFileSpec* fileSpec = NewFileSpec(fileName);
+      CfuFileSpec* baseSpec = baseCatalogue == null ? null : NewFileSpec(baseCatalogue);
+      CcgInstance* instance = null;
+      if (createNew)
+        fLastError = cgNewCat(fileSpec, &instance, ecgCatalogueType.Main, 0, null, null);
+      else
+        fLastError = cgOpenCat(fileSpec, &instance, access == FileAccess.Read ? ecgOpenModeFlag.Read : ecgOpenModeFlag.Write,
+                               ecgBaseOpenFlag.None, baseSpec == null ? ecgChildOpenFlag.None : ecgChildOpenFlag.Child, null, null, null, baseSpec);
+      DestroyFileSpec(fileSpec);
+      if (baseSpec != null)
+        DestroyFileSpec(baseSpec);
+      if (fLastError != 0)
+        return null;
+      CcgSSCatalogue* scriptObj = ConstructSSCatalogue((CcgSSCatalogue*)utBaseAllocPtr(64), instance, access != FileAccess.Read);
+      return new FullCatalogue(this, scriptObj);
+    }
+
+    private static unsafe CfuFileSpec* NewFileSpec(String fileName)
+    {
+      IntPtr chars = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(fileName);
+      NativeString path = new NativeString((sbyte*)chars);
+      CfuFileSpec* fileSpec = ConstructFileSpec((CfuFileSpec*)utBaseAllocPtr(64), &path);
+      System.Runtime.InteropServices.Marshal.FreeHGlobal(chars);
+      return fileSpec;
+    }
+
     // closes a catalogue
     public void CloseCatalogue(Catalogue catalogue)
     {
@@ -49,14 +80,12 @@ namespace Fusion.Scripting
     }
 
     // ISubscribable
-    public new virtual unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
+    public override unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
     {
       if (fDependencies != null)
       {
         IntPtr objAddr = new IntPtr(scriptObj);
-        // Same absent-key test as in Manager, so the close and removal below run only for
-        // addresses not registered.
-        if (!fDependencies.ContainsKey(objAddr))
+        if (fDependencies.ContainsKey(objAddr))
         {
           Catalogue cat = @object as Catalogue;
           if (cat != null)

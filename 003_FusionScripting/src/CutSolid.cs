@@ -1471,17 +1471,6 @@ namespace Fusion.Scripting
 	}
 
 	/// <summary>
-	/// Lets a script object subscribe to and unsubscribe from a dependency.
-	/// </summary>
-	public unsafe interface ISubscribable
-	{
-		/// <summary>Subscribes the script object to the dependency.</summary>
-		void Subscribe(System.IDisposable dependency, CssObject* scriptObj);
-		/// <summary>Unsubscribes the script object from the dependency.</summary>
-		void Unsubscribe(System.IDisposable dependency, CssObject* scriptObj);
-	}
-
-	/// <summary>
 	/// Specifies the kind of change reported by a modifier.
 	/// </summary>
 	public enum ModifierEvent

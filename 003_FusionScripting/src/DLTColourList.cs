@@ -29,7 +29,7 @@ namespace Fusion.Scripting
       try
       {
         // A failed allocation leaves the wrapper holding a null pointer instead of throwing.
-        scriptObj = (memory != null) ? Module1.ConstructDLTColourList((CcgSSDLTColourList*)memory) : null;
+        scriptObj = (memory != null) ? Module1.ConstructDltColourList((CcgSSDLTColourList*)memory) : null;
       }
       catch
       {
@@ -93,6 +93,13 @@ namespace Fusion.Scripting
 		// Releases through the disposing path, then stops the finalizer from releasing again.
 		Dispose(true);
 		GC.SuppressFinalize(this);
+	}
+
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
 	}
 
 	internal unsafe 

@@ -53,6 +53,13 @@ public unsafe partial class DrawingGroup : ISubscribable, IDisposable
 		GC.SuppressFinalize(this);
 	}
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal CcgDrawingGroup* GetScriptObj()
 	{
 		return fScriptObj;

@@ -17,7 +17,7 @@ namespace Fusion.Scripting
         protected unsafe Edge(CffSSEdge* scriptObj)
         {
             fScriptObj = scriptObj; 
-            if (fScriptObj != null) fScriptObj->AddRef();
+            if (fScriptObj != null) Module1.AddReference((CssObject*)fScriptObj);
         }
 
 
@@ -55,6 +55,13 @@ namespace Fusion.Scripting
             Normal = 0
 		}
 
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
 
         internal unsafe CffSSEdge* GetScriptObj() { return fScriptObj; }
 

@@ -48,7 +48,7 @@ public unsafe partial class Factor : ISubscribable, IDisposable
 		fScriptObj = scriptObj;
 		if ((nint)fScriptObj != 0)
 		{
-			Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 		}
 	}
 
@@ -81,6 +81,13 @@ public unsafe partial class Factor : ISubscribable, IDisposable
 	{
 		Cleanup();
 		GC.SuppressFinalize(this);
+	}
+
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
 	}
 
 	internal CcgFMFFactor* GetScriptObj()

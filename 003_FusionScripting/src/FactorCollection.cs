@@ -21,7 +21,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                Module1.rtcAddRef((CssObject*)fScriptObj);
+                Module1.AddReference((CssObject*)fScriptObj);
             }
         }
         /// <summary>
@@ -39,6 +39,13 @@ namespace Fusion.Scripting
         {
             Dispose(false);
         }
+        private void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         internal CcgFMFFactorCollection* GetScriptObj()
         {
             return fScriptObj;

@@ -55,6 +55,13 @@ public unsafe partial class FactorGroupTitleManager : TitleManager, ISubscribabl
 		GC.SuppressFinalize(this);
 	}
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal CcgFactorGroupTitleManagerMain* GetScriptObj()
 	{
 		return fScriptObj;
@@ -91,7 +98,7 @@ public unsafe partial class FactorGroupTitleManager : TitleManager, ISubscribabl
 	protected void SetScriptObj(CcgFactorGroupTitleManagerMain* scriptObj)
 	{
 		SetScriptObj((CssObject*)scriptObj);
-		Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+		Module1.AddReference((CssObject*)scriptObj);
 		fScriptObj = scriptObj;
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using static Fusion.Scripting.Module1;
 using System.Runtime.InteropServices;
 
 namespace Fusion.Scripting
@@ -51,6 +52,10 @@ namespace Fusion.Scripting
         }
       }
     }
+
+    // the native catalogue belongs to the base Catalogue, which releases it
+    private void Cleanup()
+    { }
 
     public unsafe FullCatalogue(ISubscribable subscriber, CcgSSCatalogue* scriptObj)
        : base(subscriber, scriptObj)

@@ -104,6 +104,66 @@ namespace Fusion.Scripting
         }
 
         /// <summary>
+        /// Converts through millimetres. Null, Index and VSInternal are not lengths, so a value in
+        /// them is taken as it stands.
+        /// </summary>
+        public Distance GetDistanceAs(EUnit units)
+        {
+            return new Distance(fValue * MillimetresPer(fUnits) / MillimetresPer(units), units);
+        }
+
+        public string GetDistanceAsStr()
+        {
+            return (fValue.ToString() + " " + UnitName(fUnits)).TrimEnd();
+        }
+
+        private static double MillimetresPer(EUnit units)
+        {
+            switch (units)
+            {
+                case EUnit.MetricCM:
+                    return 10.0;
+                case EUnit.MetricMetre:
+                    return 1000.0;
+                case EUnit.MetricMicron:
+                    return 0.001;
+                case EUnit.Imperial16:
+                case EUnit.Imperial32:
+                case EUnit.Imperial100:
+                    return 25.4;
+                case EUnit.Points:
+                    return 25.4 / 72.0;
+                case EUnit.Pica:
+                    return 25.4 / 6.0;
+            }
+            return 1.0;
+        }
+
+        private static string UnitName(EUnit units)
+        {
+            switch (units)
+            {
+                case EUnit.MetricMM:
+                    return "mm";
+                case EUnit.MetricCM:
+                    return "cm";
+                case EUnit.MetricMetre:
+                    return "m";
+                case EUnit.MetricMicron:
+                    return "micron";
+                case EUnit.Imperial16:
+                case EUnit.Imperial32:
+                case EUnit.Imperial100:
+                    return "in";
+                case EUnit.Points:
+                    return "pt";
+                case EUnit.Pica:
+                    return "pc";
+            }
+            return "";
+        }
+
+        /// <summary>
         /// This is the only member that changes a Distance in place. Being a struct, a copy held
         /// elsewhere keeps its old value.
         /// </summary>
@@ -401,7 +461,7 @@ namespace Fusion.Scripting
             CssAttachmentsObj* tempObj = (CssAttachmentsObj*)Module1.utBaseAllocPtr(64UL);
             try
             {
-                fScriptObj = tempObj != null ? Module1.ebc(tempObj) : null;
+                fScriptObj = tempObj != null ? Module1.ConstructAttachmentsObject(tempObj) : null;
             }
             catch
             {
@@ -418,7 +478,7 @@ namespace Fusion.Scripting
         {
             fScriptObj = scriptObj;
             if (fScriptObj != null)
-            Module1.eal(&fScriptObj->bCloakedInterfaceObject);
+            Module1.AddReference(&fScriptObj->bCloakedInterfaceObject);
         }
 
         /// <summary>
@@ -469,6 +529,13 @@ namespace Fusion.Scripting
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
         }
 
         unsafe internal CssAttachmentsObj* GetScriptObj()
@@ -537,7 +604,7 @@ namespace Fusion.Scripting
             CssGenDataBlock* tempObj = (CssGenDataBlock*)Module1.utBaseAllocPtr(64UL);
             try
             {
-                fScriptObj = tempObj != null ? Module1.ecc(tempObj) : null;
+                fScriptObj = tempObj != null ? Module1.ConstructGenDataBlock(tempObj) : null;
             }
             catch
             {
@@ -554,7 +621,7 @@ namespace Fusion.Scripting
         {
             fScriptObj = scriptObj;
             if (fScriptObj != null)
-            Module1.eal(&fScriptObj->bCloakedInterfaceObject);
+            Module1.AddReference(&fScriptObj->bCloakedInterfaceObject);
         }
 
         /// <summary>
@@ -597,6 +664,13 @@ namespace Fusion.Scripting
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
         }
 
         unsafe internal CssGenDataBlock* GetScriptObj()
@@ -683,7 +757,7 @@ namespace Fusion.Scripting
         {
             fScriptObj = scriptObj;
             if (fScriptObj != null)
-            Module1.eal(&fScriptObj->sBaseObject.bCloakedInterfaceObject);
+            Module1.AddReference(&fScriptObj->sBaseObject.bCloakedInterfaceObject);
         }
 
         /// <summary>
@@ -726,6 +800,13 @@ namespace Fusion.Scripting
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
         }
 
         unsafe internal CssoLaySect* GetScriptObj()
@@ -777,6 +858,10 @@ namespace Fusion.Scripting
 
         private ISubscribable fSubscriber;
 
+        protected LLayField()
+        {
+        }
+
         /// <summary>
         /// Null pointers skip the Module1.eal call. The flag lives in sBaseObject.
         /// </summary>
@@ -784,7 +869,7 @@ namespace Fusion.Scripting
         {
             fScriptObj = scriptObj;
             if (fScriptObj != null)
-            Module1.eal(&fScriptObj->sBaseObject.bCloakedInterfaceObject);
+            Module1.AddReference(&fScriptObj->sBaseObject.bCloakedInterfaceObject);
         }
 
         /// <summary>
@@ -826,6 +911,13 @@ namespace Fusion.Scripting
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
         }
 
         unsafe internal CssoLayField* GetScriptObj()
@@ -923,6 +1015,13 @@ namespace Fusion.Scripting
             }
         }
 
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         /// <summary>
         /// 'new' hides the base accessor. Through an LLayField reference, the base pointer is
         /// returned instead.
@@ -963,7 +1062,7 @@ namespace Fusion.Scripting
         protected unsafe void SetScriptObj(CssoTextField* scriptObj)
         {
             base.SetScriptObj((CssoLayField*)scriptObj);
-            Module1.eal(&scriptObj->sBaseObject.bCloakedInterfaceObject);
+            Module1.AddReference(&scriptObj->sBaseObject.bCloakedInterfaceObject);
             fScriptObj = scriptObj;
         }
     }
@@ -986,7 +1085,7 @@ namespace Fusion.Scripting
         {
             fScriptObj = scriptObj;
             if (fScriptObj != null)
-            Module1.eal(&fScriptObj->bCloakedInterfaceObject);
+            Module1.AddReference(&fScriptObj->bCloakedInterfaceObject);
         }
 
         /// <summary>
@@ -1028,6 +1127,13 @@ namespace Fusion.Scripting
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
         }
 
         unsafe internal CssoFont* GetScriptObj()
@@ -1117,6 +1223,13 @@ namespace Fusion.Scripting
             }
         }
 
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         unsafe internal new CssoBoxField* GetScriptObj()
         {
             return fScriptObj;
@@ -1153,7 +1266,7 @@ namespace Fusion.Scripting
         protected unsafe void SetScriptObj(CssoBoxField* scriptObj)
         {
             base.SetScriptObj((CssoLayField*)scriptObj);
-            Module1.eal(&scriptObj->sBaseObject.bCloakedInterfaceObject);
+            Module1.AddReference(&scriptObj->sBaseObject.bCloakedInterfaceObject);
             fScriptObj = scriptObj;
         }
     }
@@ -1209,6 +1322,13 @@ namespace Fusion.Scripting
             }
         }
 
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         unsafe internal new CssoTableField* GetScriptObj()
         {
             return fScriptObj;
@@ -1245,7 +1365,7 @@ namespace Fusion.Scripting
         protected unsafe void SetScriptObj(CssoTableField* scriptObj)
         {
             base.SetScriptObj((CssoLayField*)scriptObj);
-            Module1.eal(&scriptObj->sBaseObject.bCloakedInterfaceObject);
+            Module1.AddReference(&scriptObj->sBaseObject.bCloakedInterfaceObject);
             fScriptObj = scriptObj;
         }
     }
@@ -1301,6 +1421,13 @@ namespace Fusion.Scripting
             }
         }
 
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         unsafe internal new CssoBitMapField* GetScriptObj()
         {
             return fScriptObj;
@@ -1336,7 +1463,7 @@ namespace Fusion.Scripting
         protected unsafe void SetScriptObj(CssoBitMapField* scriptObj)
         {
             base.SetScriptObj((CssoLayField*)scriptObj);
-            Module1.eal(&scriptObj->sBaseObject.bCloakedInterfaceObject);
+            Module1.AddReference(&scriptObj->sBaseObject.bCloakedInterfaceObject);
             fScriptObj = scriptObj;
         }
     }
@@ -1396,6 +1523,13 @@ namespace Fusion.Scripting
             }
         }
 
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         unsafe internal new CssoPageDetailsField* GetScriptObj()
         {
             return fScriptObj;
@@ -1433,7 +1567,7 @@ namespace Fusion.Scripting
         protected unsafe void SetScriptObj(CssoPageDetailsField* scriptObj)
         {
             base.SetScriptObj((CssoTextField*)scriptObj);
-            Module1.eal(&scriptObj->sBaseObject.sBaseObject.bCloakedInterfaceObject);
+            Module1.AddReference(&scriptObj->sBaseObject.sBaseObject.bCloakedInterfaceObject);
             fScriptObj = scriptObj;
         }
     }

@@ -56,6 +56,13 @@ public unsafe partial class HeightCategory : SeriesDependent, ISubscribable, IDi
 		GC.SuppressFinalize(this);
 	}
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	/// <summary>
 	/// Returns the stored pointer; it may be null.
 	/// </summary>

@@ -23,6 +23,13 @@ namespace Fusion.Scripting
         {
             Dispose(false);
         }
+        private void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         internal CcgImageManager* GetScriptObj()
         {
             return fScriptObj;

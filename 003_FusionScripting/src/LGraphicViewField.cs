@@ -29,6 +29,13 @@ namespace Fusion.Scripting
 			GC.SuppressFinalize(this);
 		}
 
+		private void Cleanup()
+		{
+			if (this.fScriptObj != null)
+				ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+			this.fScriptObj = null;
+		}
+
 		internal CffSSGraphicViewField* GetScriptObj()
 		{
 			return this.fScriptObj;
@@ -67,7 +74,7 @@ namespace Fusion.Scripting
 		protected void SetScriptObj(CffSSGraphicViewField* scriptObj)
 		{
 			base.SetScriptObj((CssoLayField*)scriptObj);
-			Module1.AddRef((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 			this.fScriptObj = scriptObj;
 		}
 

@@ -55,6 +55,13 @@ public unsafe partial class LImageField : LLayField, ISubscribable, IDisposable
 		GC.SuppressFinalize(this);
 	}
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal CcgSSImageField* GetScriptObj()
 	{
 		return fScriptObj;
@@ -91,7 +98,7 @@ public unsafe partial class LImageField : LLayField, ISubscribable, IDisposable
 	protected void SetScriptObj(CcgSSImageField* scriptObj)
 	{
 		SetScriptObj((CssoLayField*)scriptObj);
-		Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+		Module1.AddReference((CssObject*)scriptObj);
 		fScriptObj = scriptObj;
 	}
 }

@@ -51,6 +51,13 @@ public unsafe partial class LLByType : Fusion.Scripting.LinkList, Fusion.Scripti
         return;
     }
 
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
+    }
+
     /// <summary>
     /// Returns the typed field, which hides LinkList's pointer. The two are kept in step by
     /// SetScriptObj.
@@ -99,7 +106,7 @@ public unsafe partial class LLByType : Fusion.Scripting.LinkList, Fusion.Scripti
     protected void SetScriptObj(CcgSSLLByType* scriptObj)
     {
         base.SetScriptObj((CcgSSLLBase*)scriptObj);
-        Fusion.Scripting.Module1.eal((CssObject*)scriptObj);
+        Fusion.Scripting.Module1.AddReference((CssObject*)scriptObj);
         this.fScriptObj = scriptObj;
         return;
     }

@@ -51,6 +51,13 @@ public unsafe partial class LLUnitName : Fusion.Scripting.LinkList, Fusion.Scrip
         return;
     }
 
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
+    }
+
     /// <summary>
     /// Returns the typed field, which hides LinkList's pointer. SetScriptObj keeps the two in step.
     /// </summary>
@@ -98,7 +105,7 @@ public unsafe partial class LLUnitName : Fusion.Scripting.LinkList, Fusion.Scrip
     protected void SetScriptObj(CcgSSLLUnitName* scriptObj)
     {
         base.SetScriptObj((CcgSSLLBase*)scriptObj);
-        Fusion.Scripting.Module1.eal((CssObject*)scriptObj);
+        Fusion.Scripting.Module1.AddReference((CssObject*)scriptObj);
         this.fScriptObj = scriptObj;
         return;
     }

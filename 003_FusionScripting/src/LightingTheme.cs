@@ -24,7 +24,7 @@ namespace Fusion.Scripting
 			CcgSSLightingTheme* ptr = this.fScriptObj;
 			if (ptr != null)
 			{
-				Module1.AddRef((CssObject*)ptr);
+				Module1.AddReference((CssObject*)ptr);
 			}
 		}
 
@@ -49,6 +49,13 @@ namespace Fusion.Scripting
 		{
 			this.Cleanup();
 			GC.SuppressFinalize(this);
+		}
+
+		private void Cleanup()
+		{
+			if (this.fScriptObj != null)
+				ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+			this.fScriptObj = null;
 		}
 
 		internal CcgSSLightingTheme* GetScriptObj()

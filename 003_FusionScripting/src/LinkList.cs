@@ -2,6 +2,10 @@ namespace Fusion.Scripting
 {
 public unsafe partial class LinkList : Fusion.Scripting.ISubscribable, System.IDisposable
 {
+    protected LinkList()
+    {
+    }
+
     /// <summary>
     /// Base for the link-list wrappers, which pass their typed pointers up as CcgSSLLBase. Without
     /// a parent, Subscribe and Unsubscribe do nothing. A null pointer skips the Module1.eal call.
@@ -12,7 +16,7 @@ public unsafe partial class LinkList : Fusion.Scripting.ISubscribable, System.ID
         CcgSSLLBase* ptr1 = this.fScriptObj;
         if (ptr1 != null)
         {
-            Fusion.Scripting.Module1.eal((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
         }
         return;
     }
@@ -62,6 +66,13 @@ public unsafe partial class LinkList : Fusion.Scripting.ISubscribable, System.ID
         this.Cleanup();
         System.GC.SuppressFinalize(this);
         return;
+    }
+
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
     }
 
     internal CcgSSLLBase* GetScriptObj()

@@ -5,6 +5,11 @@ using System.Security.Permissions;
 
 namespace Fusion.Scripting
 {
+  public enum UserFoldersMode
+  {
+    LegacyFolders
+  }
+
   public partial class Manager : MarshalByRefObject, IDisposable, ISubscribable
   {
     /// <summary>
@@ -19,6 +24,19 @@ namespace Fusion.Scripting
     protected Dictionary<IntPtr, IDisposable> fDependencies;
 
     public short LastError { get { return fLastError; } }
+
+    public unsafe Manager(IntPtr memInfo, UserFoldersMode mode)
+    {
+      fDependencies = new Dictionary<IntPtr, IDisposable>();
+      eutUserFoldersMode foldersMode = (eutUserFoldersMode)mode;
+      Module1.utSetUserFoldersMode(&foldersMode);
+    }
+
+    // lets every object that subscribed to this manager go
+    private void Cleanup()
+    {
+      ScriptObject.DisposeDependants(fDependencies);
+    }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
@@ -55,9 +73,7 @@ namespace Fusion.Scripting
       if (fDependencies != null)
       {
         IntPtr objAddr = new IntPtr(scriptObj);
-        // The removal only runs when the key is absent, so as written an existing entry is never
-        // removed here.
-        if (!fDependencies.ContainsKey(objAddr))
+        if (fDependencies.ContainsKey(objAddr))
           fDependencies.Remove(objAddr);
       }
     }

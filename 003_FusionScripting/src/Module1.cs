@@ -312,10 +312,6 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* utBaseAllocPtr(ulong p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetDatabaseFlag(CgrDataBase* p0, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -333,10 +329,6 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DeleteNewClass(CutNewClass* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void utBaseFreePtr(void* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -704,10 +696,6 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ReleaseScriptObject(CssObject* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void utOutputDebugStr(sbyte* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -916,10 +904,6 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void utSetUserStringLib(CutStringLib* p0);
 
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void utSetUserFoldersMode(eutUserFoldersMode* p0);
-
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HBITMAP__* CreateCompatibleBitmap(HDC__* p0, int p1, int p2);
@@ -1070,10 +1054,6 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyScriptObject(CssObject* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetIntegerValue(CssIntegerObject* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -1156,10 +1136,6 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssIntegerObject* ConstructIntegerObject(CssIntegerObject* p0, int p1);
 
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CssAttachmentsObj* ConstructAttachmentsObject(CssAttachmentsObj* p0);
-
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void OutputDebugStringA(sbyte* p0);
@@ -1194,10 +1170,6 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgAutoFeatureUnit* CopyAutoFeatureUnit(CcgAutoFeatureUnit* p0, CcgAutoFeatureUnit* p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssIdObject* ConstructIdObject(CssIdObject* p0, int p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -1206,15 +1178,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgAutoplanTheme* ConstructAutoplanTheme(CcgAutoplanTheme* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssObject* CreateAutoplanThemeObject(short p0, CssObject** p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgBlockClearingSystem* ConstructBlockClearingSystem(CcgBlockClearingSystem* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -1223,10 +1187,6 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CffBlockInfoManager* CreateBlockInfoManager(short p0, CssObject** p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgBlockPreRequisites* ConstructBlockPreRequisites(CcgBlockPreRequisites* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -1242,14 +1202,6 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CffSSClashInfo* ConstructClashInfo(CffSSClashInfo* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgSSDLTColourList* ConstructDltColourList(CcgSSDLTColourList* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssObject* CreateDltColourListObject(short p0, CssObject** p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -1262,23 +1214,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CssSystem* ConstructSystem(CssSystem* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CssGenDataBlock* ConstructGenDataBlock(CssGenDataBlock* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssObject* CreateGenDataBlockObject(short p0, CssObject** p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CssImage* ConstructImage(CssImage* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CssImageConversion* ConstructImageConversion(CssImageConversion* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -1326,31 +1262,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CffScriptedObjDims* ConstructScriptedObjDims(CffScriptedObjDims* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgSSPanormaicImage* ConstructPanoramicImage(CcgSSPanormaicImage* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssObject* CreatePanoramicImageObject(short p0, CssObject** p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgUnitParameterMap* ConstructUnitParameterMap(CcgUnitParameterMap* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgFMFPointsFactor* ConstructPointsFactor(CcgFMFPointsFactor* p0, CcgFMFPointsFactor* p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgFMFPointsFactor* ConstructPointsFactor(CcgFMFPointsFactor* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CssPrefList* ConstructPrefList(CssPrefList* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -1359,14 +1271,6 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssObject* CreateScriptObject10(short p0, CssObject** p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CffSSResourceProfileManager* ConstructResourceProfileManager(CffSSResourceProfileManager* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CssTranslationFile* ConstructTranslationFile(CssTranslationFile* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -1382,23 +1286,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgFMFTradeRetailFactor* ConstructTradeRetailFactor(CcgFMFTradeRetailFactor* p0, CcgFMFTradeRetailFactor* p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgFMFTradeRetailFactor* ConstructTradeRetailFactor(CcgFMFTradeRetailFactor* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgSSUnitDLTEntryInfo* ConstructUnitDltEntryInfo(CcgSSUnitDLTEntryInfo* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssObject* CreateUnitDltEntryInfoObject(short p0, CssObject** p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgUnitParameter* ConstructUnitParameter(CcgUnitParameter* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]

@@ -21,7 +21,7 @@ namespace Fusion.Scripting
             bool constructed = false;
             try
             {
-                fScriptObj = memory != null ? Module1.ConstructObjDims((CffScriptedObjDims*)memory) : null;
+                fScriptObj = memory != null ? Module1.ConstructScriptedObjDims((CffScriptedObjDims*)memory) : null;
                 constructed = true;
             }
             finally
@@ -44,6 +44,13 @@ namespace Fusion.Scripting
 
         #endregion 
 
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
 
         internal unsafe CffScriptedObjDims* GetScriptObj() { return fScriptObj; }
 

@@ -17,7 +17,7 @@ namespace Fusion.Scripting
         protected unsafe OrderTracker(CffSSOrderTracker* scriptObj)
         {
             fScriptObj = scriptObj; 
-            if (fScriptObj != null) fScriptObj->AddRef();
+            if (fScriptObj != null) Module1.AddReference((CssObject*)fScriptObj);
         }
 
 
@@ -54,6 +54,13 @@ namespace Fusion.Scripting
             New = 0
 		}
 
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
 
         internal unsafe CffSSOrderTracker* GetScriptObj() { return fScriptObj; }
 

@@ -12,7 +12,7 @@ public unsafe partial class PPSystem : Fusion.Scripting.ISubscribable, System.ID
         CffPPSystem* ptr1 = this.fScriptObj;
         if (ptr1 != null)
         {
-            Fusion.Scripting.Module1.eal((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
         }
         return;
     }
@@ -63,6 +63,13 @@ public unsafe partial class PPSystem : Fusion.Scripting.ISubscribable, System.ID
         this.Cleanup();
         System.GC.SuppressFinalize(this);
         return;
+    }
+
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
     }
 
     internal CffPPSystem* GetScriptObj()

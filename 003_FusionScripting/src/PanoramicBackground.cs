@@ -60,7 +60,7 @@ namespace Fusion.Scripting
 			CcgSSPanormaicImage* ptr = this.fScriptObj;
 			if (ptr != null)
 			{
-				Module1.AddRef((CssObject*)ptr);
+				Module1.AddReference((CssObject*)ptr);
 			}
 		}
 
@@ -84,6 +84,13 @@ namespace Fusion.Scripting
 		{
 			this.Cleanup();
 			GC.SuppressFinalize(this);
+		}
+
+		private void Cleanup()
+		{
+			if (this.fScriptObj != null)
+				ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+			this.fScriptObj = null;
 		}
 
 		internal CcgSSPanormaicImage* GetScriptObj()

@@ -49,7 +49,7 @@ public unsafe partial class ParameterOverrideList : ISubscribable, IDisposable
 		{
 			if (memory != null)
 			{
-				scriptObj = Module1.CreateScriptObj((CcgUnitParameterMap*)memory);
+				scriptObj = Module1.ConstructUnitParameterMap((CcgUnitParameterMap*)memory);
 				created = true;
 			}
 			else
@@ -77,7 +77,7 @@ public unsafe partial class ParameterOverrideList : ISubscribable, IDisposable
 		fScriptObj = scriptObj;
 		if ((nint)fScriptObj != 0)
 		{
-			Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 		}
 	}
 
@@ -109,6 +109,13 @@ public unsafe partial class ParameterOverrideList : ISubscribable, IDisposable
 	{
 		Cleanup();
 		GC.SuppressFinalize(this);
+	}
+
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
 	}
 
 	internal CcgUnitParameterMap* GetScriptObj()

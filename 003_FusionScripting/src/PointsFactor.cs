@@ -64,7 +64,7 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 				if (memory != null)
 				{
 					CcgFMFPointsFactor* source = TPointsFactor.fScriptObj;
-					scriptObj = Module1.CreateScriptObj((CcgFMFPointsFactor*)memory, source);
+					scriptObj = Module1.ConstructPointsFactor((CcgFMFPointsFactor*)memory, source);
 					created = true;
 				}
 				else
@@ -83,7 +83,7 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 			}
 			fScriptObj = scriptObj;
 			SetScriptObj((CcgFMFFactor*)scriptObj);
-			Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 			fScriptObj = scriptObj;
 			fSubscriber = TPointsFactor;
 			if (TPointsFactor != null)
@@ -119,7 +119,7 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 			{
 				if (memory != null)
 				{
-					scriptObj = Module1.CreateScriptObj((CcgFMFPointsFactor*)memory);
+					scriptObj = Module1.ConstructPointsFactor((CcgFMFPointsFactor*)memory);
 					created = true;
 				}
 				else
@@ -137,7 +137,7 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 			}
 			fScriptObj = scriptObj;
 			SetScriptObj((CcgFMFFactor*)scriptObj);
-			Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 			fScriptObj = scriptObj;
 			constructed = true;
 		}
@@ -159,6 +159,13 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 	{
 		Cleanup();
 		GC.SuppressFinalize(this);
+	}
+
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
 	}
 
 	internal CcgFMFPointsFactor* GetScriptObj()
@@ -196,7 +203,7 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 	protected void SetScriptObj(CcgFMFPointsFactor* scriptObj)
 	{
 		SetScriptObj((CcgFMFFactor*)scriptObj);
-		Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+		Module1.AddReference((CssObject*)scriptObj);
 		fScriptObj = scriptObj;
 	}
 }

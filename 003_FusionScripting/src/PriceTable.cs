@@ -51,6 +51,13 @@ public unsafe partial class PriceTable : Fusion.Scripting.Table, Fusion.Scriptin
         return;
     }
 
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
+    }
+
     /// <summary>
     /// Returns the typed field, which hides Table's CssObject pointer. SetScriptObj keeps the two
     /// in step.
@@ -99,7 +106,7 @@ public unsafe partial class PriceTable : Fusion.Scripting.Table, Fusion.Scriptin
     protected void SetScriptObj(CcgSSTable* scriptObj)
     {
         base.SetScriptObj((CssObject*)scriptObj);
-        Fusion.Scripting.Module1.eal((CssObject*)scriptObj);
+        Fusion.Scripting.Module1.AddReference((CssObject*)scriptObj);
         this.fScriptObj = scriptObj;
         return;
     }

@@ -74,6 +74,13 @@ namespace Fusion.Scripting
 		GC.SuppressFinalize(this);
     }
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal unsafe 
 	CcgSSPriceTableList* 
 	GetScriptObj(

@@ -34,7 +34,7 @@ namespace Fusion.Scripting
         protected unsafe ResourceProfileManager(CffSSResourceProfileManager* scriptObj)
         {
             fScriptObj = scriptObj; 
-            if (fScriptObj != null) fScriptObj->AddRef();
+            if (fScriptObj != null) Module1.AddReference((CssObject*)fScriptObj);
         }
 
 
@@ -62,6 +62,13 @@ namespace Fusion.Scripting
 
         #endregion 
 
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
 
         internal unsafe CffSSResourceProfileManager* GetScriptObj() { return fScriptObj; }
 

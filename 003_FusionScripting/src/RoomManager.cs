@@ -1,4 +1,5 @@
 using System;
+using static Fusion.Scripting.Module1;
 
 namespace Fusion.Scripting
 {
@@ -18,14 +19,12 @@ namespace Fusion.Scripting
     }
 
     // ISubscribable
-    public new virtual unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
+    public override unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
     {
       if (fDependencies != null)
       {
         IntPtr objAddr = new IntPtr(scriptObj);
-        // Same absent-key test as in Manager, so the close and removal below run only for
-        // addresses not registered.
-        if (!fDependencies.ContainsKey(objAddr))
+        if (fDependencies.ContainsKey(objAddr))
         {
           Room room = @object as Room;
           if (room != null)

@@ -17,7 +17,7 @@ namespace Fusion.Scripting
         protected unsafe RoomOrderObj(CffSSOrder* scriptObj)
         {
             fScriptObj = scriptObj; 
-            if (fScriptObj != null) fScriptObj->AddRef();
+            if (fScriptObj != null) Module1.AddReference((CssObject*)fScriptObj);
         }
 
 
@@ -53,6 +53,13 @@ namespace Fusion.Scripting
             Other = 2
 		}
 
+
+        private unsafe void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
 
         internal unsafe CffSSOrder* GetScriptObj() { return fScriptObj; }
 

@@ -205,6 +205,21 @@ namespace Fusion.Scripting
       return result;
     }
 
+    // loads a script; on failure the reason is kept for ESS_EEXTSER and null is returned
+    private Assembly LoadAssembly(String scriptFile)
+    {
+      try
+      {
+        fScriptPath = Path.GetFullPath(scriptFile);
+        return Assembly.LoadFile(fScriptPath);
+      }
+      catch (Exception e)
+      {
+        fErrorMessage = e.Message;
+        return null;
+      }
+    }
+
     public AppDomain GetDomain()
     {
       return AppDomain.CurrentDomain;

@@ -2,6 +2,10 @@ namespace Fusion.Scripting
 {
 public unsafe partial class SeriesDependent : Fusion.Scripting.ISubscribable, System.IDisposable
 {
+    protected SeriesDependent()
+    {
+    }
+
     /// <summary>
     /// Holds a plain CssObject pointer, so derived wrappers pass theirs up as CssObject. Without a
     /// parent, fDependencies stays null and Subscribe does nothing. A null pointer skips the
@@ -13,7 +17,7 @@ public unsafe partial class SeriesDependent : Fusion.Scripting.ISubscribable, Sy
         CssObject* ptr1 = this.fScriptObj;
         if (ptr1 != null)
         {
-            Fusion.Scripting.Module1.eal(ptr1);
+            Fusion.Scripting.Module1.AddReference(ptr1);
         }
         return;
     }
@@ -63,6 +67,13 @@ public unsafe partial class SeriesDependent : Fusion.Scripting.ISubscribable, Sy
         this.Cleanup();
         System.GC.SuppressFinalize(this);
         return;
+    }
+
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
     }
 
     internal CssObject* GetScriptObj()

@@ -2,6 +2,10 @@ namespace Fusion.Scripting
 {
 public unsafe partial class Table : Fusion.Scripting.ISubscribable, System.IDisposable
 {
+    protected Table()
+    {
+    }
+
     /// <summary>
     /// Stores a plain CssObject pointer so that subclasses can pass their typed pointer up. Without
     /// a parent there is no dependency dictionary. A null pointer skips the Module1.eal call.
@@ -12,7 +16,7 @@ public unsafe partial class Table : Fusion.Scripting.ISubscribable, System.IDisp
         CssObject* ptr1 = this.fScriptObj;
         if (ptr1 != null)
         {
-            Fusion.Scripting.Module1.eal(ptr1);
+            Fusion.Scripting.Module1.AddReference(ptr1);
         }
         return;
     }
@@ -62,6 +66,13 @@ public unsafe partial class Table : Fusion.Scripting.ISubscribable, System.IDisp
         this.Cleanup();
         System.GC.SuppressFinalize(this);
         return;
+    }
+
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
     }
 
     internal CssObject* GetScriptObj()

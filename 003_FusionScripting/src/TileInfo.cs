@@ -26,6 +26,13 @@ namespace Fusion.Scripting
 			GC.SuppressFinalize(this);
 		}
 
+		private void Cleanup()
+		{
+			if (this.fScriptObj != null)
+				ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+			this.fScriptObj = null;
+		}
+
 		internal CcgSSTileInfo* GetScriptObj()
 		{
 			return this.fScriptObj;

@@ -15,6 +15,10 @@ namespace Fusion.Scripting
         private CssObject* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;
         private ISubscribable fSubscriber;
+        protected TitleManager()
+        {
+        }
+
         /// <summary>
         /// Adds a native reference only for a non-null pointer. Without a dependency table,
         /// subscriptions are ignored.
@@ -24,7 +28,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                Module1.rtcAddRef((CssObject*)fScriptObj);
+                Module1.AddReference((CssObject*)fScriptObj);
             }
         }
         /// <summary>
@@ -42,6 +46,13 @@ namespace Fusion.Scripting
         {
             Dispose(false);
         }
+        private void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         internal CssObject* GetScriptObj()
         {
             return fScriptObj;

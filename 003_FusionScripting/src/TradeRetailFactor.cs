@@ -66,7 +66,7 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 				if (memory != null)
 				{
 					CcgFMFTradeRetailFactor* source = copy.fScriptObj;
-					scriptObj = Module1.CreateScriptObj((CcgFMFTradeRetailFactor*)memory, source);
+					scriptObj = Module1.ConstructTradeRetailFactor((CcgFMFTradeRetailFactor*)memory, source);
 					created = true;
 				}
 				else
@@ -86,7 +86,7 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 			fScriptObj = scriptObj;
 			// Hands the new object to the base first, then registers it here.
 			SetScriptObj((CcgFMFFactor*)scriptObj);
-			Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 			fScriptObj = scriptObj;
 			fSubscriber = copy;
 			if (copy != null)
@@ -123,7 +123,7 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 			{
 				if (memory != null)
 				{
-					scriptObj = Module1.CreateScriptObj((CcgFMFTradeRetailFactor*)memory);
+					scriptObj = Module1.ConstructTradeRetailFactor((CcgFMFTradeRetailFactor*)memory);
 					created = true;
 				}
 				else
@@ -141,7 +141,7 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 			}
 			fScriptObj = scriptObj;
 			SetScriptObj((CcgFMFFactor*)scriptObj);
-			Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+			Module1.AddReference((CssObject*)scriptObj);
 			fScriptObj = scriptObj;
 			constructed = true;
 		}
@@ -163,6 +163,13 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 	{
 		Cleanup();
 		GC.SuppressFinalize(this);
+	}
+
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
 	}
 
 	internal CcgFMFTradeRetailFactor* GetScriptObj()
@@ -201,7 +208,7 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 	protected void SetScriptObj(CcgFMFTradeRetailFactor* scriptObj)
 	{
 		SetScriptObj((CcgFMFFactor*)scriptObj);
-		Module1.RegisterReferenceHolder((CssObject*)scriptObj);
+		Module1.AddReference((CssObject*)scriptObj);
 		fScriptObj = scriptObj;
 	}
 }

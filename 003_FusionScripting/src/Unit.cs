@@ -51,6 +51,13 @@ public unsafe partial class Unit : Fusion.Scripting.SeriesDependent, Fusion.Scri
         return;
     }
 
+    private void Cleanup()
+    {
+        if (this.fScriptObj != null)
+            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+        this.fScriptObj = null;
+    }
+
     /// <summary>
     /// Returns this class's typed field, which hides the base CssObject pointer. Both are set
     /// together by SetScriptObj.
@@ -100,7 +107,7 @@ public unsafe partial class Unit : Fusion.Scripting.SeriesDependent, Fusion.Scri
     protected void SetScriptObj(CcgSSUnit* scriptObj)
     {
         base.SetScriptObj((CssObject*)scriptObj);
-        Fusion.Scripting.Module1.eal((CssObject*)scriptObj);
+        Fusion.Scripting.Module1.AddReference((CssObject*)scriptObj);
         this.fScriptObj = scriptObj;
         return;
     }

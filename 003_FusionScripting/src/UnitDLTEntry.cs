@@ -27,7 +27,7 @@ namespace Fusion.Scripting
                 // up holding a null pointer.
                 if (memory != null)
                 {
-                    scriptObj = Module1.ConstructUnitDLTEntryInfo((CcgSSUnitDLTEntryInfo*)memory);
+                    scriptObj = Module1.ConstructUnitDltEntryInfo((CcgSSUnitDLTEntryInfo*)memory);
                 }
                 constructed = true;
             }
@@ -48,7 +48,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                Module1.rtcAddRef((CssObject*)fScriptObj);
+                Module1.AddReference((CssObject*)fScriptObj);
             }
         }
         /// <summary>
@@ -66,6 +66,13 @@ namespace Fusion.Scripting
         {
             Dispose(false);
         }
+        private void Cleanup()
+        {
+            if (fScriptObj != null)
+                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+            fScriptObj = null;
+        }
+
         internal CcgSSUnitDLTEntryInfo* GetScriptObj()
         {
             return fScriptObj;

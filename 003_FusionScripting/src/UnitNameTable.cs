@@ -37,6 +37,13 @@ namespace Fusion.Scripting
     //******************
     // Get data
     //******************
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal unsafe CssObject* GetScriptObj(
 	)
 	{

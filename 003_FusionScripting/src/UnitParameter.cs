@@ -62,7 +62,7 @@ public unsafe partial class UnitParameter : SeriesDependent, ISubscribable, IDis
 			{
 				if (memory != null)
 				{
-					scriptObj = Module1.CreateScriptObj((CcgUnitParameter*)memory);
+					scriptObj = Module1.ConstructUnitParameter((CcgUnitParameter*)memory);
 					created = true;
 				}
 				else
@@ -105,6 +105,13 @@ public unsafe partial class UnitParameter : SeriesDependent, ISubscribable, IDis
 		GC.SuppressFinalize(this);
 	}
 
+	private void Cleanup()
+	{
+		if (fScriptObj != null)
+			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+		fScriptObj = null;
+	}
+
 	internal CcgUnitParameter* GetScriptObj()
 	{
 		return fScriptObj;
@@ -132,5 +139,15 @@ public unsafe partial class UnitParameter : SeriesDependent, ISubscribable, IDis
 				fDependencies.Remove(key);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The base gets the pointer first, then this wrapper takes its own native reference.
+	/// </summary>
+	protected void SetScriptObj(CcgUnitParameter* scriptObj)
+	{
+		SetScriptObj((CssObject*)scriptObj);
+		Module1.AddReference((CssObject*)scriptObj);
+		fScriptObj = scriptObj;
 	}
 }

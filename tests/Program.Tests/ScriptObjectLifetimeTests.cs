@@ -1,0 +1,66 @@
+using System;
+using Fusion.Scripting;
+using Xunit;
+
+namespace Program.Tests
+{
+    public unsafe class ScriptObjectLifetimeTests
+    {
+        private class SharedImage : Image
+        {
+            public SharedImage(CssImage* scriptObj) : base(scriptObj) { }
+        }
+
+        [Fact]
+        public void PublicConstructorsCreateAndDisposeReleases()
+        {
+            Func<IDisposable>[] makers =
+            {
+                () => new FusionSystem(), () => new ResourceStrings(), () => new PrefList(), () => new Image(),
+                () => new ImageConversion(), () => new Attachments(), () => new GenDataBlock(), () => new PointsFactor(),
+                () => new TradeRetailFactor(), () => new AutoPlanTheme(), () => new BlockClearingSystem(), () => new UnitParameter(),
+            };
+            int before = Module1.LiveBlockCount;
+            foreach (Func<IDisposable> make in makers)
+            {
+                IDisposable wrapper = make();
+                Assert.Equal(before + 1, Module1.LiveBlockCount);
+                wrapper.Dispose();
+                Assert.Equal(before, Module1.LiveBlockCount);
+                wrapper.Dispose();
+                Assert.Equal(before, Module1.LiveBlockCount);
+            }
+        }
+
+        [Fact]
+        public void ProtectedConstructorSharesTheObject()
+        {
+            int before = Module1.LiveBlockCount;
+            Image owner = new Image();
+            SharedImage shared = new SharedImage(owner.GetScriptObj());
+            owner.Dispose();
+            Assert.Equal(before + 1, Module1.LiveBlockCount);
+            shared.Dispose();
+            Assert.Equal(before, Module1.LiveBlockCount);
+        }
+
+        [Fact]
+        public void DisposedManagerLetsItsSubscribersGo()
+        {
+            CssImage* native = CssImage.CreateInstance();
+            Manager manager = new Manager(IntPtr.Zero, UserFoldersMode.LegacyFolders);
+            Image parent = new Image(manager, native);
+            CssImage* childNative = CssImage.CreateInstance();
+            Image child = new Image(parent, childNative);
+
+            manager.Dispose();
+
+            Assert.True(parent.GetScriptObj() == null);
+            Assert.True(child.GetScriptObj() == null);
+            // Subscribed wrappers take no reference, so the objects are still the engine's.
+            Assert.Equal(1, ((CssObject*)native)->fRefCount);
+            Module1.ReleaseScriptObject((CssObject*)native);
+            Module1.ReleaseScriptObject((CssObject*)childNative);
+        }
+    }
+}

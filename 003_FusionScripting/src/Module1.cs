@@ -290,26 +290,6 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CfuGUID* ConstructGuid(CfuGUID* p0);
 
-	/// <summary>
-	/// Native catalogue calls return a short status code. Callers must check it themselves, because
-	/// nothing here turns it into an exception.
-	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe short cgNewCat(CfuFileSpec* p0, CcgInstance** p1, ecgCatalogueType p2, int p3, CfuGUID* p4, NativeCopyable32* p5);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgInstance* GetCatalogueInstance(CcgSSCatalogue* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe short cgCloseCat(CcgInstance* p0, CutProgress* p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CcgSSCatalogue* ConstructSSCatalogue(CcgSSCatalogue* p0, CcgInstance* p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2);
-
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetDatabaseFlag(CgrDataBase* p0, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p1);
@@ -332,15 +312,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe short cgOpenCat(CfuFileSpec* p0, CcgInstance** p1, ecgOpenModeFlag p2, ecgBaseOpenFlag p3, ecgChildOpenFlag p4, CcgInstance* p5, NativeCopyable32* p6, RectSpan* p7, CfuFileSpec* p8);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe short AddLibraryFile(CcgFileLibrary* p0, CfuFileSpec* p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyFileSpec(CfuFileSpec* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -349,10 +321,6 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CfuFileSpec* ConstructFileSpec(CfuFileSpec* p0, NativeString* p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -684,10 +652,6 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetStreamFlags(std.ios_base* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe short cgCompactCat(CcgInstance* p0, CutProgress* p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]

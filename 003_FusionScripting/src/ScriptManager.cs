@@ -205,6 +205,58 @@ namespace Fusion.Scripting
       return result;
     }
 
+    // runs the entry point of class className on the host's object (a native pointer of script
+    // object type objectType); returns zero and the entry's result, or the error code
+    public unsafe Int16 RunMethod(String scriptFile, String className, essEntryPoint scriptType,
+                                  IntPtr hostObject, Int16 objectType, out Object result)
+    {
+      result = null;
+      Assembly assembly = LoadAssembly(scriptFile);
+      if (null == assembly)
+        return ESS_EMISSING_ASSEMBLY;
+
+      Type typeAttr = AttributeFromScriptType(scriptType);
+      Type type = Array.Find(assembly.GetTypes(), t => t.Name == className);
+      if (null == type || !Array.Exists(type.GetMethods(BindingFlags.Static | BindingFlags.Public), m => m.IsDefined(typeAttr, false)))
+        return ESS_EMAIN_NOT_FOUND;
+
+      Int16 err = 0;
+      MethodInfo mainMethod = GetMainMethod(type, typeAttr, &err, GetDotNetType(objectType));
+      if (null == mainMethod)
+        return err;
+
+      IDisposable wrapper;
+      switch (GetMethodType(mainMethod))
+      {
+        case ss_room:
+          wrapper = new Room(this, (CfnRoom*)hostObject);
+          break;
+        case ss_plotpal:
+          wrapper = new PPSystem(this, (CffPPSystem*)hostObject);
+          break;
+        case ss_cat:
+          wrapper = new Catalogue(this, (CcgSSCatalogue*)hostObject);
+          break;
+        default:
+          return ESS_ETREET;
+      }
+      try
+      {
+        result = mainMethod.Invoke(null, new Object[] { wrapper });
+        return 0;
+      }
+      catch (TargetInvocationException e)
+      {
+        // the script's own failure is the extended error
+        fErrorMessage = e.InnerException.Message;
+        return ESS_EEXTSER;
+      }
+      finally
+      {
+        wrapper.Dispose();
+      }
+    }
+
     // loads a script; on failure the reason is kept for ESS_EEXTSER and null is returned
     private Assembly LoadAssembly(String scriptFile)
     {

@@ -2,6 +2,9 @@ using System;
 using Fusion.Scripting;
 using Xunit;
 
+// The tests count the engine stand-in's live blocks and open windows, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Program.Tests
 {
     public unsafe class ScriptObjectLifetimeTests

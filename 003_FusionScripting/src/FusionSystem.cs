@@ -82,6 +82,48 @@ namespace Fusion.Scripting
             return fScriptObj;
         }
 
+        public unsafe void OutputDebugStringA(String text)
+        {
+            IntPtr chars = Marshal.StringToHGlobalAnsi(text);
+            Module1.OutputDebugStringA((sbyte*)chars);
+            Marshal.FreeHGlobal(chars);
+        }
+
+        /// <summary>
+        /// Sends the application's window of this class the registered message with the value.
+        /// </summary>
+        public unsafe void MessageApp(String windowClass, String message, int value)
+        {
+            IntPtr classChars = Marshal.StringToHGlobalAnsi(windowClass);
+            IntPtr messageChars = Marshal.StringToHGlobalAnsi(message);
+            Module1.fuMessageApp((sbyte*)classChars, (sbyte*)messageChars, value);
+            Marshal.FreeHGlobal(messageChars);
+            Marshal.FreeHGlobal(classChars);
+        }
+
+        public unsafe String UserAppTempFolder
+        {
+            get
+            {
+                sbyte* folder = stackalloc sbyte[261];
+                Module1.GetTempPathA(261, folder);
+                return Marshal.PtrToStringAnsi((IntPtr)folder);
+            }
+        }
+
+        /// <summary>
+        /// The application's folder, ending with a separator.
+        /// </summary>
+        public unsafe String ApplicationFolder
+        {
+            get
+            {
+                sbyte* folder = stackalloc sbyte[261];
+                Module1.utGetApplicationDirectory(folder, 261);
+                return Marshal.PtrToStringAnsi((IntPtr)folder);
+            }
+        }
+
         /// <summary>
         /// Ignored when the map is null. A second registration for the same native address keeps
         /// the first wrapper.

@@ -338,10 +338,6 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe short AddLibraryFile(CcgFileLibrary* p0, CfuFileSpec* p1);
 
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyFileSpec(CfuFileSpec* p0);
-
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void _invalid_parameter_noinfo_noreturn();
@@ -349,10 +345,6 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CfuFileSpec* ConstructFileSpec(CfuFileSpec* p0, NativeString* p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -858,10 +850,6 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint GetTempPathA(uint p0, sbyte* p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int DeleteFileA(sbyte* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -1026,30 +1014,6 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CfnDocument* GetRoomDocument(CfnRoom* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CrmRoom* GetDocumentRoom(CfnDocument* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe short rmCloseRoom(CrmRoom* p0);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CfnRoom* ConstructRoom(CfnRoom* p0, CfnDocument* p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe short LoadDocument(CfnDocument* p0, CfuFileSpec* p1, VertexBuffer* p2);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CfnDocument* CreateDocument(CfuFeedback* p0, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2, CfnDocument.eRegisterStatus p3, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p4);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AddArrayElement(CssArrayObject* p0, CssObject* p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -1135,10 +1099,6 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CssIntegerObject* ConstructIntegerObject(CssIntegerObject* p0, int p1);
-
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void OutputDebugStringA(sbyte* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]

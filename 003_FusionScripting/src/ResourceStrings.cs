@@ -83,6 +83,27 @@ namespace Fusion.Scripting
         }
 
         /// <summary>
+        /// False when the translation file cannot be read.
+        /// </summary>
+        public unsafe bool LoadTranslations(String fileName)
+        {
+            IntPtr chars = Marshal.StringToHGlobalAnsi(fileName);
+            short err = Module1.utLoadTranslationFile(fScriptObj, (sbyte*)chars);
+            Marshal.FreeHGlobal(chars);
+            return err == 0;
+        }
+
+        /// <summary>
+        /// Empty when the loaded translations hold no string with these numbers.
+        /// </summary>
+        public unsafe String GetString(int id, int group, int language)
+        {
+            sbyte* text = stackalloc sbyte[1024];
+            Module1.utGetTranslatedString(fScriptObj, id, group, language, text, 1024);
+            return Marshal.PtrToStringAnsi((IntPtr)text);
+        }
+
+        /// <summary>
         /// Ignored when the map is null. A second registration for the same native address keeps
         /// the first wrapper.
         /// </summary>

@@ -73,6 +73,122 @@ namespace Fusion.Scripting
         }
 
         /// <summary>
+        /// Writes the room back to the file it was opened from; false when the engine fails.
+        /// </summary>
+        public unsafe bool SaveRoom()
+        {
+            return Module1.rmSaveRoom(fScriptObj->getAuxNode()) == 0;
+        }
+
+        public unsafe String Name
+        {
+            get
+            {
+                sbyte* name = stackalloc sbyte[260];
+                Module1.rmGetRoomName(fScriptObj->getAuxNode(), name, 260);
+                return Marshal.PtrToStringAnsi((IntPtr)name);
+            }
+        }
+
+        public unsafe void ChangeToView(EViewType viewType)
+        {
+            Module1.rmSetCurrentView(fScriptObj->getAuxNode(), (int)viewType);
+        }
+
+        /// <summary>
+        /// Name of the info block printed on the current view; empty when none is.
+        /// </summary>
+        public unsafe String InfoBlockNameEnabledOnCurrentView
+        {
+            get
+            {
+                CrmRoom* room = fScriptObj->getAuxNode();
+                sbyte* name = stackalloc sbyte[260];
+                Module1.rmGetViewInfoBlockName(room, Module1.rmGetCurrentView(room), name, 260);
+                return Marshal.PtrToStringAnsi((IntPtr)name);
+            }
+        }
+
+        public unsafe void SetInfoBlockNameEnabledOnCurrentView(String infoBlockName)
+        {
+            CrmRoom* room = fScriptObj->getAuxNode();
+            IntPtr chars = Marshal.StringToHGlobalAnsi(infoBlockName);
+            Module1.rmSetViewInfoBlockName(room, Module1.rmGetCurrentView(room), (sbyte*)chars);
+            Marshal.FreeHGlobal(chars);
+        }
+
+        public unsafe bool ColouredLinesEnabledOnCurrentView
+        {
+            get
+            {
+                CrmRoom* room = fScriptObj->getAuxNode();
+                return Module1.rmGetViewFlag(room, Module1.rmGetCurrentView(room), Module1.ermViewFlag.ColouredLines);
+            }
+        }
+
+        public unsafe void SetColouredLinesEnabledOnCurrentView(bool enabled)
+        {
+            CrmRoom* room = fScriptObj->getAuxNode();
+            Module1.rmSetViewFlag(room, Module1.rmGetCurrentView(room), Module1.ermViewFlag.ColouredLines, enabled);
+        }
+
+        public unsafe void GetSnappingSettings(ref bool gridSnap, ref bool wallSnap, ref bool itemSnap, ref bool itemOrientationSnap)
+        {
+            fixed (bool* grid = &gridSnap, wall = &wallSnap, item = &itemSnap, orientation = &itemOrientationSnap)
+                Module1.rmGetSnapping(fScriptObj->getAuxNode(), grid, wall, item, orientation);
+        }
+
+        public unsafe void SetSnappingSettings(bool gridSnap, bool wallSnap, bool itemSnap, bool itemOrientationSnap)
+        {
+            Module1.rmSetSnapping(fScriptObj->getAuxNode(), gridSnap, wallSnap, itemSnap, itemOrientationSnap);
+        }
+
+        public unsafe bool GetLegendEnabledOnView(EViewType viewType)
+        {
+            return Module1.rmGetViewFlag(fScriptObj->getAuxNode(), (int)viewType, Module1.ermViewFlag.Legend);
+        }
+
+        public unsafe void SetLegendEnabledOnView(EViewType viewType, bool enabled)
+        {
+            Module1.rmSetViewFlag(fScriptObj->getAuxNode(), (int)viewType, Module1.ermViewFlag.Legend, enabled);
+        }
+
+        public unsafe ELegendType GetLegendTypeOnView(EViewType viewType)
+        {
+            return (ELegendType)Module1.rmGetViewLegendType(fScriptObj->getAuxNode(), (int)viewType);
+        }
+
+        public unsafe void SetLegendTypeOnView(EViewType viewType, ELegendType legendType)
+        {
+            Module1.rmSetViewLegendType(fScriptObj->getAuxNode(), (int)viewType, (int)legendType);
+        }
+
+        /// <summary>
+        /// Each object is wrapped subscribed to this room, so it goes when the room is closed.
+        /// </summary>
+        public unsafe IList<RoomObj> GetSelectedObjects()
+        {
+            CrmRoom* room = fScriptObj->getAuxNode();
+            List<RoomObj> selected = new List<RoomObj>();
+            for (int index = 0; index < Module1.rmCountObjects(room); index++)
+            {
+                CfnRoomObj* obj = Module1.rmGetObject(room, index);
+                if (Module1.rmIsObjectSelected(obj))
+                    selected.Add(new RoomObj(this, obj));
+            }
+            return selected;
+        }
+
+        /// <summary>
+        /// Null when the room holds no object with this reference number.
+        /// </summary>
+        public unsafe RoomObj GetObjectByRef(int reference)
+        {
+            CfnRoomObj* obj = Module1.rmFindObject(fScriptObj->getAuxNode(), reference);
+            return obj == null ? null : new RoomObj(this, obj);
+        }
+
+        /// <summary>
         /// Ignored when the map is null. A second registration for the same native address keeps
         /// the first wrapper.
         /// </summary>

@@ -9,6 +9,24 @@ namespace Fusion.Scripting
        : base(IntPtr.Zero, UserFoldersMode.LegacyFolders)
     { }
 
+    // opens a room file; null (with the engine's error in LastError) when it can't be loaded
+    public unsafe Room OpenRoom(String fileName)
+    {
+      CfnDocument* document = CreateDocument(null, false, false, (CfnDocument.eRegisterStatus)0, false);
+      IntPtr chars = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(fileName);
+      NativeString path = new NativeString((sbyte*)chars);
+      CfuFileSpec* fileSpec = ConstructFileSpec((CfuFileSpec*)utBaseAllocPtr(64), &path);
+      System.Runtime.InteropServices.Marshal.FreeHGlobal(chars);
+      fLastError = LoadDocument(document, fileSpec, null);
+      DestroyFileSpec(fileSpec);
+      if (fLastError != 0)
+      {
+        rmCloseRoom(GetDocumentRoom(document));
+        return null;
+      }
+      return new Room(this, ConstructRoom((CfnRoom*)utBaseAllocPtr(64), document, false));
+    }
+
     /// <summary>
     /// A null room is ignored; otherwise disposal runs the room's own cleanup.
     /// </summary>

@@ -72,6 +72,11 @@ namespace Fusion.Scripting
             return fScriptObj;
         }
 
+        public unsafe void SetObjectSelected(bool selected)
+        {
+            Module1.rmSetObjectSelected(fScriptObj, selected);
+        }
+
         /// <summary>
         /// Ignored when the map is null. A second registration for the same native address keeps
         /// the first wrapper.

@@ -42,7 +42,7 @@ namespace Fusion.Scripting.Insight {
       INSIGHTCommon.kSystem.OutputDebugStringA( "+GetTaskWindowName" ); 
 
       ResourceStrings localResourceStrings = new ResourceStrings();
-      string strTranslationFile = system.ApplicationFolder+ "UserStrings.txt" + "UserStrings.txt"; 
+      string strTranslationFile = system.ApplicationFolder+ "UserStrings.txt"; 
       localResourceStrings.LoadTranslations(strTranslationFile);
       string result = localResourceStrings.GetString(21328,20,101);
       localResourceStrings.Dispose();

@@ -1,8 +1,6 @@
 using Fusion.Scripting;
-using Fusion.Scripting.Fusion;
 using Fusion.Scripting.Insight;
 using System.Windows.Forms;
-using Fusion.Scripting.Navigator;
 
 namespace Fusion.Scripting.Insight
 {

@@ -1,9 +1,10 @@
 // Stands in for the engine's calling side: like the engine, it makes a ScriptManager, lists a
-// script assembly's entry points with their names for a culture, opens a catalogue through the
-// engine stand-in and runs the chosen entry point on it.
-//   ScriptHost <script.dll> <culture> [<ClassName> <catalogue file.cat>]
+// script assembly's entry points with their names for a culture, opens a room (or, for a .cat
+// file, a catalogue) through the engine stand-in and runs the chosen entry point on it.
+//   ScriptHost <script.dll> <culture> [<ClassName> <room file | catalogue file.cat>]
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Fusion.Scripting;
 
 namespace ScriptHost
@@ -11,13 +12,14 @@ namespace ScriptHost
     internal static unsafe class Program
     {
         // the engine's script object types of the objects it hands to scripts
+        private const Int16 ss_room = 1001;
         private const Int16 ss_cat = 5000;
 
         private static int Main(String[] args)
         {
             if (args.Length != 2 && args.Length != 4)
             {
-                Console.Error.WriteLine("usage: ScriptHost <script.dll> <culture> [<ClassName> <catalogue file.cat>]");
+                Console.Error.WriteLine("usage: ScriptHost <script.dll> <culture> [<ClassName> <room file | catalogue file.cat>]");
                 return 2;
             }
             using (ScriptManager scripts = new ScriptManager(IntPtr.Zero))
@@ -28,6 +30,8 @@ namespace ScriptHost
                     Console.WriteLine(methods[0][m] + "\t" + methods[1][m]);
                 if (args.Length == 2)
                     return 0;
+                if (Path.GetExtension(args[3]) != ".cat")
+                    return RunOnRoom(scripts, args);
 
                 using (CatalogueManager catalogues = new CatalogueManager())
                 {
@@ -39,6 +43,21 @@ namespace ScriptHost
                     }
                     return Run(scripts, args, (IntPtr)catalogue.GetScriptObj(), ss_cat);
                 }
+            }
+        }
+
+        // the room opens through RoomManager, which closes it when it is disposed
+        private static int RunOnRoom(ScriptManager scripts, String[] args)
+        {
+            using (RoomManager rooms = new RoomManager())
+            {
+                Room room = rooms.OpenRoom(args[3]);
+                if (room == null)
+                {
+                    Console.WriteLine("cannot open room " + args[3] + ": error " + rooms.LastError);
+                    return 1;
+                }
+                return Run(scripts, args, (IntPtr)room.GetScriptObj(), ss_room);
             }
         }
 

@@ -24,29 +24,8 @@ namespace Fusion.Scripting
             public bool Write;
         }
 
-        private static readonly Dictionary<IntPtr, String> sFileSpecs = new Dictionary<IntPtr, String>();
         private static readonly Dictionary<IntPtr, CatalogueFile> sOpenCatalogues = new Dictionary<IntPtr, CatalogueFile>();
         private static readonly Dictionary<IntPtr, IntPtr> sScriptCatalogues = new Dictionary<IntPtr, IntPtr>();
-
-        internal static unsafe CfuFileSpec* ConstructFileSpec(CfuFileSpec* p0, NativeString* p1)
-        {
-            lock (sFileSpecs)
-                sFileSpecs[(IntPtr)p0] = Path.GetFullPath(Marshal.PtrToStringAnsi((IntPtr)p1->fChars));
-            return p0;
-        }
-
-        internal static unsafe void DestroyFileSpec(CfuFileSpec* p0)
-        {
-            lock (sFileSpecs)
-                sFileSpecs.Remove((IntPtr)p0);
-            utBaseFreePtr(p0);
-        }
-
-        private static unsafe String FileSpecPath(CfuFileSpec* spec)
-        {
-            lock (sFileSpecs)
-                return sFileSpecs[(IntPtr)spec];
-        }
 
         private static unsafe short OpenInstance(String path, bool write, CcgInstance** instance)
         {

@@ -54,15 +54,6 @@ namespace Fusion.Scripting
       return new FullCatalogue(this, scriptObj);
     }
 
-    private static unsafe CfuFileSpec* NewFileSpec(String fileName)
-    {
-      IntPtr chars = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(fileName);
-      NativeString path = new NativeString((sbyte*)chars);
-      CfuFileSpec* fileSpec = ConstructFileSpec((CfuFileSpec*)utBaseAllocPtr(64), &path);
-      System.Runtime.InteropServices.Marshal.FreeHGlobal(chars);
-      return fileSpec;
-    }
-
     // closes a catalogue
     public void CloseCatalogue(Catalogue catalogue)
     {

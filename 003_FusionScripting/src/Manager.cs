@@ -32,6 +32,16 @@ namespace Fusion.Scripting
       Module1.utSetUserFoldersMode(&foldersMode);
     }
 
+    // a native file spec for the file; DestroyFileSpec frees it
+    protected static unsafe CfuFileSpec* NewFileSpec(String fileName)
+    {
+      IntPtr chars = Marshal.StringToHGlobalAnsi(fileName);
+      NativeString path = new NativeString((sbyte*)chars);
+      CfuFileSpec* fileSpec = Module1.ConstructFileSpec((CfuFileSpec*)Module1.utBaseAllocPtr(64), &path);
+      Marshal.FreeHGlobal(chars);
+      return fileSpec;
+    }
+
     // lets every object that subscribed to this manager go
     private void Cleanup()
     {

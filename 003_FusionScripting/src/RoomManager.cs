@@ -13,10 +13,7 @@ namespace Fusion.Scripting
     public unsafe Room OpenRoom(String fileName)
     {
       CfnDocument* document = CreateDocument(null, false, false, (CfnDocument.eRegisterStatus)0, false);
-      IntPtr chars = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(fileName);
-      NativeString path = new NativeString((sbyte*)chars);
-      CfuFileSpec* fileSpec = ConstructFileSpec((CfuFileSpec*)utBaseAllocPtr(64), &path);
-      System.Runtime.InteropServices.Marshal.FreeHGlobal(chars);
+      CfuFileSpec* fileSpec = NewFileSpec(fileName);
       fLastError = LoadDocument(document, fileSpec, null);
       DestroyFileSpec(fileSpec);
       if (fLastError != 0)

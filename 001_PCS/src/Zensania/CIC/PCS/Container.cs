@@ -40,6 +40,9 @@ namespace Zensania.CIC.PCS
 
 			fLogPath = logDirPath;
 			fTempPath = tempDirPath;
+			// Set before the handle exists: Mono recreates the handle when it changes later, and runs
+			// OnLoad again, which would register every event handler twice.
+			ShowInTaskbar = false;
 
 			// Initialize the browser and switch item viewer
 			UserControl[] cefObjects = { ((IContentBrowsable)fControl).ContentView, ((IItemSwitchable)fControl).SwitchItemView };
@@ -62,7 +65,6 @@ namespace Zensania.CIC.PCS
 			Visible = false;
 
 			FormBorderStyle = FormBorderStyle.FixedToolWindow;
-			ShowInTaskbar = false;
 
 			// The host is sent this form's handle first so it knows where to post commands, then
 			// the browser's handle.

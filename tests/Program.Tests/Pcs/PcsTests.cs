@@ -15,6 +15,9 @@ namespace Program.Tests.Pcs;
 public class PcsTests
 {
 	static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory, Sample = Path.Combine(Bin, "catalogue", "catalogue.json");
+	// An X connection held by the test process, so that Xvfb does not reset (and refuse connections)
+	// each time the last child process leaves.
+	static readonly object sDisplay = System.Windows.Forms.SystemInformation.WorkingArea;
 	readonly string fDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pcs-" + Guid.NewGuid().ToString("N"))).FullName;
 
 	static Process Start(string exe, string args)

@@ -65,6 +65,8 @@ namespace Fusion.Scripting
 
         internal static unsafe void DestroyScriptObject(CssObject* scriptObj)
         {
+            lock (sTranslations)
+                sTranslations.Remove((IntPtr)scriptObj);
             utBaseFreePtr(scriptObj);
         }
 
@@ -88,7 +90,7 @@ namespace Fusion.Scripting
         internal static unsafe CssImage* ConstructImage(CssImage* p0) { return Construct(p0); }
         internal static unsafe CssImageConversion* ConstructImageConversion(CssImageConversion* p0) { return Construct(p0); }
         internal static unsafe CssPrefList* ConstructPrefList(CssPrefList* p0) { return Construct(p0); }
-        internal static unsafe CssTranslationFile* ConstructTranslationFile(CssTranslationFile* p0) { lock (sTranslations) sTranslations.Remove((IntPtr)p0); return Construct(p0); }
+        internal static unsafe CssTranslationFile* ConstructTranslationFile(CssTranslationFile* p0) { return Construct(p0); }
         internal static unsafe CssAttachmentsObj* ConstructAttachmentsObject(CssAttachmentsObj* p0) { return Construct(p0); }
         internal static unsafe CssGenDataBlock* ConstructGenDataBlock(CssGenDataBlock* p0) { return Construct(p0); }
         internal static unsafe CcgAutoplanTheme* ConstructAutoplanTheme(CcgAutoplanTheme* p0) { return Construct(p0); }

@@ -91,7 +91,16 @@ namespace Fusion.Scripting
     public struct CffBlockInfoManager { }
     public struct CffConnectCustomerSSOb { }
     public struct CffConnectDatabaseSSOb { }
-    public struct CffPPSystem { }
+    /// <summary>The engine's system object, which it hands to a script run on no room.</summary>
+    public unsafe struct CffPPSystem
+    {
+        public static CffPPSystem* CreateInstance()
+        {
+            CffPPSystem* system = (CffPPSystem*)Module1.utBaseAllocPtr(64);
+            ((CssObject*)system)->fRefCount = 1;
+            return system;
+        }
+    }
     public struct CffSSAutoDimensions { }
     public struct CffSSBlockSummary { }
     public struct CffSSClashInfo { }

@@ -1,6 +1,7 @@
 // Stands in for the engine's calling side: like the engine, it makes a ScriptManager, lists a
 // script assembly's entry points with their names for a culture, opens a room (or, for a .cat
-// file, a catalogue) through the engine stand-in and runs the chosen entry point on it.
+// file, a catalogue) through the engine stand-in and runs the chosen entry point on it; on a room
+// that does not open, it runs the entry point on the engine's system object.
 //   ScriptHost <script.dll> <culture> [<ClassName> <room file | catalogue file.cat>]
 using System;
 using System.Collections.Generic;
@@ -13,6 +14,7 @@ namespace ScriptHost
     {
         // the engine's script object types of the objects it hands to scripts
         private const Int16 ss_room = 1001;
+        private const Int16 ss_plotpal = 1801;
         private const Int16 ss_cat = 5000;
 
         private static int Main(String[] args)
@@ -55,7 +57,10 @@ namespace ScriptHost
                 if (room == null)
                 {
                     Console.WriteLine("cannot open room " + args[3] + ": error " + rooms.LastError);
-                    return 1;
+                    // as the engine does, the script then runs on the engine's system object
+                    CffPPSystem* system = CffPPSystem.CreateInstance();
+                    try { return Run(scripts, args, (IntPtr)system, ss_plotpal); }
+                    finally { Module1.ReleaseScriptObject((CssObject*)system); }
                 }
                 return Run(scripts, args, (IntPtr)room.GetScriptObj(), ss_room);
             }

@@ -96,12 +96,23 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void OnRoomOpenFailureMessagesTheAppOnlyWhenConfirmed()
+        public unsafe void OnRoomOpenFailureMessagesTheAppOnlyWhenConfirmed()
         {
-            Answer("Yes");
-            Assert.Contains("MessageApp LEM_MESSAGE_CLASS IxvaliaMessage 999", Printed(() => OnRoomOpenFailure.ScriptMain(null)));
-            Answer("No");
-            Assert.DoesNotContain("MessageApp", Printed(() => OnRoomOpenFailure.ScriptMain(null)));
+            // as ScriptHost runs it when a room does not open: on the engine's system object (ss_plotpal)
+            IntPtr system = (IntPtr)CffPPSystem.CreateInstance();
+            object result = null;
+            using (ScriptManager scripts = new ScriptManager(IntPtr.Zero))
+            {
+                Func<string> run = () => Printed(() => Assert.Equal(0, scripts.RunMethod("Fusion.Scripting.Insight.dll", "OnRoomOpenFailure",
+                                                                                        essEntryPoint.ESS_ENTRY_MAIN, system, 1801, out result)));
+                Answer("Yes");
+                Assert.Contains("MessageApp LEM_MESSAGE_CLASS IxvaliaMessage 999", run());
+                Assert.Equal(true, result);
+                Answer("No");
+                Assert.DoesNotContain("MessageApp", run());
+                Assert.Equal(true, result);
+            }
+            Module1.ReleaseScriptObject((CssObject*)system);
         }
 
         [Fact]

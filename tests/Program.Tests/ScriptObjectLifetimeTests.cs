@@ -14,6 +14,14 @@ namespace Program.Tests
             public SharedImage(CssImage* scriptObj) : base(scriptObj) { }
         }
 
+        /// <summary>Wrappers that earlier tests left undisposed free their blocks now, not while a test counts.</summary>
+        private static void LetFinalizersFinish()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+        }
+
         [Fact]
         public void PublicConstructorsCreateAndDisposeReleases()
         {
@@ -23,6 +31,7 @@ namespace Program.Tests
                 () => new ImageConversion(), () => new Attachments(), () => new GenDataBlock(), () => new PointsFactor(),
                 () => new TradeRetailFactor(), () => new AutoPlanTheme(), () => new BlockClearingSystem(), () => new UnitParameter(),
             };
+            LetFinalizersFinish();
             int before = Module1.LiveBlockCount;
             foreach (Func<IDisposable> make in makers)
             {
@@ -38,6 +47,7 @@ namespace Program.Tests
         [Fact]
         public void ProtectedConstructorSharesTheObject()
         {
+            LetFinalizersFinish();
             int before = Module1.LiveBlockCount;
             Image owner = new Image();
             SharedImage shared = new SharedImage(owner.GetScriptObj());

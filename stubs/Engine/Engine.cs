@@ -80,7 +80,7 @@ namespace Fusion.Scripting
         /// <summary>
         /// A script object is born with the one reference that its creator holds.
         /// </summary>
-        private static unsafe T* Construct<T>(T* scriptObj) where T : unmanaged
+        internal static unsafe T* Construct<T>(T* scriptObj) where T : unmanaged
         {
             ((CssObject*)scriptObj)->fRefCount = 1;
             return scriptObj;

@@ -96,9 +96,7 @@ namespace Fusion.Scripting
     {
         public static CffPPSystem* CreateInstance()
         {
-            CffPPSystem* system = (CffPPSystem*)Module1.utBaseAllocPtr(64);
-            ((CssObject*)system)->fRefCount = 1;
-            return system;
+            return Module1.Construct((CffPPSystem*)Module1.utBaseAllocPtr(64));
         }
     }
     public struct CffSSAutoDimensions { }

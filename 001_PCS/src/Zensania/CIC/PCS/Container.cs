@@ -82,7 +82,7 @@ namespace Zensania.CIC.PCS
 			// Add a general unhandled exception handler.
 			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler((s, e) => 
                 {
-                    PCSAuto.WriteCrashReport(e.ToString());
+                    PCSAuto.WriteCrashReport(e.ExceptionObject.ToString());
                 });
 		}
 
@@ -387,9 +387,11 @@ namespace Zensania.CIC.PCS
 
             try
             {
-                // The delegate is only referenced during this synchronous call, so it cannot be
-                // collected while Windows is calling it.
-                EnumChildWindows(((IContentBrowsable)fControl).ContentView.Handle, Marshal.GetFunctionPointerForDelegate(new EnumProc(FixCefWindow)), container);
+                // The delegate is kept alive until the call returns, so it cannot be collected
+                // while Windows is calling it.
+                EnumProc enumProc = new EnumProc(FixCefWindow);
+                EnumChildWindows(((IContentBrowsable)fControl).ContentView.Handle, Marshal.GetFunctionPointerForDelegate(enumProc), container);
+                GC.KeepAlive(enumProc);
             }
             catch (NullReferenceException)
             {

@@ -122,6 +122,7 @@ namespace Zensania.CIC.PCS
                     {
                         fErrorCode = ((HttpWebResponse)ex.Response).StatusCode;
                         fErrorDescription = ((HttpWebResponse)ex.Response).StatusDescription;
+                        ex.Response.Close();
                     }
                     else
                     {

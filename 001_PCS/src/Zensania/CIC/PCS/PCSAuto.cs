@@ -45,7 +45,15 @@ namespace Zensania.CIC.PCS
 			if (rc == ermCiCErrors.None)
 			{
 				// The parent process id is written in hex, so "1A2C" means 6700.
-				Process parent = Process.GetProcessById(int.Parse(lines[kArgHProcess], NumberStyles.HexNumber));
+				Process parent = null;
+				try
+				{
+					parent = Process.GetProcessById(int.Parse(lines[kArgHProcess], NumberStyles.HexNumber));
+				}
+				catch (ArgumentException)
+				{
+					// The process is no longer running.
+				}
 				if (parent == null)
 				{
 					rc = ermCiCErrors.NoProcess;

@@ -10,7 +10,7 @@ namespace Fusion.Scripting
     // Fields
     //*************
     
-    private unsafe CcgSSLLBlockCategory* fScriptObj;
+    private unsafe CcgSSLLBlockItemDef* fScriptObj;
     /// <summary>
     /// Stays null unless a constructor assigns it, so Subscribe and Unsubscribe do nothing until
     /// then.
@@ -45,7 +45,7 @@ namespace Fusion.Scripting
 		fScriptObj = null;
 	}
 
-	internal unsafe CcgSSLLBlockCategory* GetScriptObj(
+	internal unsafe CcgSSLLBlockItemDef* GetScriptObj(
 	)
 	{
 		return( fScriptObj ); 
@@ -96,7 +96,7 @@ namespace Fusion.Scripting
     protected unsafe 
     void 
     SetScriptObj(
-      CcgSSLLBlockCategory* scriptObj
+      CcgSSLLBlockItemDef* scriptObj
     ) 
     {
       // The base class gets the pointer first, then this wrapper takes its own native reference.

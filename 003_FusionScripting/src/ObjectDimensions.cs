@@ -28,6 +28,7 @@ namespace Fusion.Scripting
             {
                 if (!constructed) Module1.FreeBase(memory);
             }
+            fDependencies = new Dictionary<IntPtr, IDisposable>();
         }
 
 

@@ -425,8 +425,10 @@ namespace Fusion.Scripting
     private Assembly OnAssemblyResolve(Object sender, ResolveEventArgs args)
     {
       Assembly resolved = null;
-      // Probing uses the directory and extension of the current script path, so that path must be
-      // set before loading.
+      // Probing uses the directory and extension of the current script path; with no script
+      // loaded yet there is nothing to probe.
+      if (fScriptPath.Length == 0)
+        return null;
       String pluginDir = Path.GetDirectoryName(fScriptPath);
       String pluginExt = Path.GetExtension(fScriptPath);
       String[] dlls = Directory.GetFiles(pluginDir);
@@ -437,8 +439,17 @@ namespace Fusion.Scripting
         if (pluginExt == ext)
         {
           // Every file with the same extension is loaded in turn until one's full name matches,
-          // and those that don't match stay loaded.
-          Assembly matched = Assembly.LoadFile(dll);
+          // and those that don't match stay loaded; a file that is no assembly is passed over.
+          // A reflection-only request gets a reflection-only load.
+          Assembly matched;
+          try
+          {
+            matched = args.RequestingAssembly != null && args.RequestingAssembly.ReflectionOnly ? Assembly.ReflectionOnlyLoadFrom(dll) : Assembly.LoadFile(dll);
+          }
+          catch (BadImageFormatException)
+          {
+            continue;
+          }
           if (matched.GetName().FullName == args.Name)
           {
             resolved = matched;

@@ -63,7 +63,7 @@ namespace Fusion.Scripting
     public struct CcgSSImageField { }
     public struct CcgSSLLBase { }
     public struct CcgSSLLBlock { }
-    public struct CcgSSLLBlockCategory { }
+    public struct CcgSSLLBlockItemDef { }
     public struct CcgSSLLByType { }
     public struct CcgSSLLComponent { }
     public struct CcgSSLLSidePanel { }

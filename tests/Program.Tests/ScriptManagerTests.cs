@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Fusion.Scripting;
 using Xunit;
 
@@ -48,6 +49,22 @@ namespace Program.Tests
                 Assert.Equal("Unable to load assembly", scripts.GetErrorMessage(err));
                 Assert.NotEmpty(scripts.GetErrorMessage(20));
             }
+        }
+
+        [Fact]
+        public void AnAssemblyThatIsNowhereIsNotFound()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            File.Copy(Script, Path.Combine(dir, Script));
+            File.WriteAllText(Path.Combine(dir, "native.dll"), "no assembly");
+            using (ScriptManager scripts = new ScriptManager(IntPtr.Zero))
+            {
+                // before any script is loaded, and then beside a script with a file that is no assembly
+                Assert.Throws<FileNotFoundException>(() => Assembly.Load("NoSuchAssembly"));
+                scripts.CountMethods(Path.Combine(dir, Script), essEntryPoint.ESS_ENTRY_MAIN);
+                Assert.Throws<FileNotFoundException>(() => Assembly.Load("NoSuchAssembly"));
+            }
+            Directory.Delete(dir, true);
         }
 
         [Theory]

@@ -66,14 +66,26 @@ namespace Program.Tests
             CssImage* childNative = CssImage.CreateInstance();
             Image child = new Image(parent, childNative);
 
-            manager.Dispose();
+            // a wrapper made again for an object whose first wrapper was disposed
+            CssImage* againNative = CssImage.CreateInstance(), dependantNative = CssImage.CreateInstance();
+            new Image(manager, againNative).Dispose();
+            Image again = new Image(manager, againNative);
+            ObjectDimensions dimensions = new ObjectDimensions();
+            Image dependant = new Image(dimensions, dependantNative);
 
+            manager.Dispose();
+            dimensions.Dispose();
+
+            Assert.True(again.GetScriptObj() == null);
+            Assert.True(dependant.GetScriptObj() == null);
             Assert.True(parent.GetScriptObj() == null);
             Assert.True(child.GetScriptObj() == null);
             // Subscribed wrappers take no reference, so the objects are still the engine's.
             Assert.Equal(1, ((CssObject*)native)->fRefCount);
             Module1.ReleaseScriptObject((CssObject*)native);
             Module1.ReleaseScriptObject((CssObject*)childNative);
+            Module1.ReleaseScriptObject((CssObject*)againNative);
+            Module1.ReleaseScriptObject((CssObject*)dependantNative);
         }
     }
 }

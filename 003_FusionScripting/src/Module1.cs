@@ -10,10 +10,10 @@ internal partial class Module1
 	internal static int UnloadGuard;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static b.Progress StartupProgress;
+	internal static CrtImplementationDetails.Progress StartupProgress;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static b.Progress ShutdownProgress;
+	internal static CrtImplementationDetails.Progress ShutdownProgress;
 
 	/// <summary>
 	/// Nonzero once the module has initialised. OnDomainUnload does nothing while this is still
@@ -29,10 +29,10 @@ internal partial class Module1
 	internal static bool ExitRegistered;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static b.Progress ExitProgress;
+	internal static CrtImplementationDetails.Progress ExitProgress;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static b.Progress ModuleProgress;
+	internal static CrtImplementationDetails.Progress ModuleProgress;
 
 	/// <summary>
 	/// Points one past the last entry in the encoded per-domain exit list. It equals the begin
@@ -42,18 +42,18 @@ internal partial class Module1
 	internal static unsafe delegate*<void>* __onexitend_app_domain;
 
 	/// <summary>
-	/// Holds a GCHandle as a raw pointer. GetTlsValue treats null as "no value" rather than as a
+	/// Holds a GCHandle as a raw pointer. GetLockHandle treats null as "no value" rather than as a
 	/// handle.
 	/// </summary>
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static unsafe void* TlsValue;
+	internal static unsafe void* LockHandle;
 
 	/// <summary>
-	/// Counts nested EnsureTlsValue calls. DecrementInitRefCount runs the teardown only when this
+	/// Counts nested AddLockRef calls. RemoveLockRef runs the teardown only when this
 	/// returns to zero, so calls must stay paired.
 	/// </summary>
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static int InitRefCount;
+	internal static int LockRefCount;
 
 	/// <summary>
 	/// A capacity in entries, not bytes. The init routines set it to 32 for a 256-byte block, which
@@ -91,35 +91,35 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.av* ConstructOutputStream(std.av* p0, std.at* p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2, int p3);
+	internal static extern unsafe std.basic_ostream* ConstructOutputStream(std.basic_ostream* p0, std.basic_streambuf* p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2, int p3);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.aw* ConstructIos(std.aw* p0);
+	internal static extern unsafe std.basic_ios* ConstructIos(std.basic_ios* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetIosState(std.aw* p0, int p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2);
+	internal static extern unsafe void SetIosState(std.basic_ios* p0, int p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool p2);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CodecvtUnshift(std.au* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
+	internal static extern unsafe int CodecvtUnshift(std.codecvt* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void InitStreamBuffer(std.at* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
+	internal static extern unsafe void InitStreamBuffer(std.basic_streambuf* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void InitStreamBuffer(std.at* p0);
+	internal static extern unsafe void InitStreamBuffer(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.locale* GetStreamLocale(std.at* p0, std.locale* p1);
+	internal static extern unsafe std.locale* GetStreamLocale(std.basic_streambuf* p0, std.locale* p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.at* ConstructStreamBuffer(std.at* p0);
+	internal static extern unsafe std.basic_streambuf* ConstructStreamBuffer(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -168,11 +168,11 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetGetArea(std.at* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+	internal static extern unsafe void SetGetArea(std.basic_streambuf* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyStreamBuffer(std.at* p0);
+	internal static extern unsafe void DestroyStreamBuffer(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -180,15 +180,15 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* GetBufferBegin(std.at* p0);
+	internal static extern unsafe sbyte* GetBufferBegin(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* GetReadPointer(std.at* p0);
+	internal static extern unsafe sbyte* GetReadPointer(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* GetBufferEnd(std.at* p0);
+	internal static extern unsafe sbyte* GetBufferEnd(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -240,19 +240,19 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* GetWriteBase(std.at* p0);
+	internal static extern unsafe sbyte* GetWriteBase(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* GetWritePointer(std.at* p0);
+	internal static extern unsafe sbyte* GetWritePointer(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyOutputStream(std.av* p0);
+	internal static extern unsafe void DestroyOutputStream(std.basic_ostream* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyIos(std.aw* p0);
+	internal static extern unsafe void DestroyIos(std.basic_ios* p0);
 
 	/// <summary>
 	/// Writes the catalogue comparison to the given output stream. The progress object is supplied
@@ -260,7 +260,7 @@ internal partial class Module1
 	/// </summary>
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void CompareCatalogues(CcaxCompareCats* p0, CfuFileSpec* p1, CfuFileSpec* p2, CutProgress* p3, std.av* p4);
+	internal static extern unsafe void CompareCatalogues(CcaxCompareCats* p0, CfuFileSpec* p1, CfuFileSpec* p2, CutProgress* p3, std.basic_ostream* p4);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -601,31 +601,31 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.av* WriteNumber(std.av* p0, short p1);
+	internal static extern unsafe std.basic_ostream* WriteNumber(std.basic_ostream* p0, short p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte GetFillChar(std.aw* p0);
+	internal static extern unsafe sbyte GetFillChar(std.basic_ios* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.at* GetStreamBuffer(std.aw* p0);
+	internal static extern unsafe std.basic_streambuf* GetStreamBuffer(std.basic_ios* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.av* FlushOutputStream(std.av* p0);
+	internal static extern unsafe std.basic_ostream* FlushOutputStream(std.basic_ostream* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void FinishOutput(std.av* p0);
+	internal static extern unsafe void FinishOutput(std.basic_ostream* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.av* GetTiedStream(std.aw* p0);
+	internal static extern unsafe std.basic_ostream* GetTiedStream(std.basic_ios* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe long WriteChars(std.at* p0, sbyte* p1, long p2);
+	internal static extern unsafe long WriteChars(std.basic_streambuf* p0, sbyte* p1, long p2);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -637,7 +637,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int PutChar(std.at* p0, sbyte p1);
+	internal static extern unsafe int PutChar(std.basic_streambuf* p0, sbyte p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -664,11 +664,11 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* GetWriteEnd(std.at* p0);
+	internal static extern unsafe sbyte* GetWriteEnd(std.basic_streambuf* p0);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetPutArea(std.at* p0, sbyte* p1, sbyte* p2);
+	internal static extern unsafe void SetPutArea(std.basic_streambuf* p0, sbyte* p1, sbyte* p2);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -838,7 +838,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.av* WriteNumber(std.av* p0, int p1);
+	internal static extern unsafe std.basic_ostream* WriteNumber(std.basic_ostream* p0, int p1);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -1287,15 +1287,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe Fusion.Scripting.Distance ToDistance(CutDistance* value)
 	{
-		Fusion.Scripting.Distance result;
-		Fusion.Scripting.Distance.EUnit fromUnits;
 		// The second argument 2 is passed unchanged to the native getter.
 		double num = GetDistanceValue(value, 2);
 		// The cast relies on eutDUnits and Distance.EUnit sharing the same numeric values. If
 		// either enum is reordered, every converted unit silently changes.
-		fromUnits = (Fusion.Scripting.Distance.EUnit)GetDistanceUnits(value);
-		result = new Fusion.Scripting.Distance(num, fromUnits);
-		return result;
+		Fusion.Scripting.Distance.EUnit fromUnits = (Fusion.Scripting.Distance.EUnit)GetDistanceUnits(value);
+		return new Fusion.Scripting.Distance(num, fromUnits);
 	}
 
 	/// <summary>
@@ -1324,22 +1321,22 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Reinterprets the header as the container type that dkd expects. The two layouts must stay
+	/// Reinterprets the header as the container type that DestroyContainer expects. The two layouts must stay
 	/// compatible.
 	/// </summary>
 	internal static unsafe void ReleaseArrayHeader(ArrayHeader* p0)
 	{
-		dkd((std.cg*)p0);
+		DestroyContainer((std.cg*)p0);
 	}
 
 	/// <summary>
-	/// The tag locals exist only to pick the overload of dkj. Their contents are never read.
+	/// The tag locals exist only to pick the overload of CopyRangeUnchecked. Their contents are never read.
 	/// </summary>
 	internal static unsafe tutRealXYZ* CopyRange(tutRealXYZ* _First, tutRealXYZ* _Last, tutRealXYZ* _Dest, std.ch* _Al)
 	{
 		std._Any_tag empty;
 		std._General_ptr_iterator_tag unchecked_tag;
-		return dkj(_First, _Last, _Dest, _Al, unchecked_tag, empty);
+		return CopyRangeUnchecked(_First, _Last, _Dest, _Al, unchecked_tag, empty);
 	}
 
 	/// <summary>
@@ -1357,11 +1354,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int ComputeLocaleFlags(std.cu* p0, int p1)
 	{
-		int num = 0;
 		// Examples: p1 = 0 gives 4|2 = 6; p1 = 1 gives 2; p1 = 3 gives 0; p1 = 9 gives 8; p1 = 4
 		// gives 4|2|16 = 22.
-		int num2 = ((p1 & 1) == 0) ? 4 : 0;
-		num = num2;
+		int num = ((p1 & 1) == 0) ? 4 : 0;
 		// Tested on the input p1, not on the partly built result. Each output bit depends on
 		// exactly one input bit.
 		if ((p1 & 2) == 0)
@@ -1433,7 +1428,6 @@ internal partial class Module1
 		// constructor write past the allocation.
 		void* ptr = utBaseAllocPtr(48ul);
 		CutProgress* result;
-		CutProgress* ptr2 = (CutProgress*)ptr;
 		// The flag turns true only after construction finishes. If ConstructProgress throws first,
 		// the finally block frees the raw block so it does not leak.
 		bool flag = false;
@@ -1458,7 +1452,7 @@ internal partial class Module1
 			{
 				// Frees the raw memory through FreeBase, the same allocator that produced it,
 				// without running the destructor of a half-built object.
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeBase), ptr2);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeBase), ptr);
 			}
 		}
 		return result;
@@ -1507,18 +1501,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void pmPPColourFromSysColour(int sysColour, CulColour* ppColour)
 	{
-		int num;
 		// The unsigned cast makes negative indices large, so one comparison rejects both negative
 		// and too-high values. For example, -1 becomes 4294967295 and fails the test.
 		if ((uint)sysColour <= 20u)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		if ((byte)num != 0)
 		{
 			// GetSysColor returns a COLORREF laid out as 0x00BBGGRR, with red in the lowest byte.
 			uint sysColor = GetSysColor(sysColour);
@@ -1561,19 +1546,17 @@ internal partial class Module1
 	/// </summary>
 	internal static void UnloadDomainOf(object obj)
 	{
-		System.IDisposable disposable;
-		object[] args = new object[0];
 		// The domain is read before Dispose runs, because a disposed object may no longer be able
 		// to report it.
-		System.AppDomain obja = (System.AppDomain)InvokeByName(obj, "GetDomain", args);
-		disposable = obj as System.IDisposable;
+		System.AppDomain domain = (System.AppDomain)InvokeByName(obj, "GetDomain", new object[0]);
+		System.IDisposable disposable = obj as System.IDisposable;
 		if (disposable != null)
 		{
 			disposable.Dispose();
 		}
 		// AppDomain.Unload throws when given the default domain, and throws
 		// CannotUnloadAppDomainException if threads cannot be stopped.
-		System.AppDomain.Unload(obja);
+		System.AppDomain.Unload(domain);
 	}
 
 	/// <summary>
@@ -1586,15 +1569,15 @@ internal partial class Module1
 		if ((nint)_This != (nint)_Right)
 		{
 			// Releases the current contents first, so the copy starts from an empty string.
-			djm(_This, true, 0ul);
-			dju(_This, _Right);
+			TidyString(_This, true, 0ul);
+			AssignStringContents(_This, _Right);
 		}
 		return _This;
 	}
 
-	internal static unsafe void DisposeEt(StreamHeader* _Spec)
+	internal static unsafe void DisposeStreamHeader(StreamHeader* _Spec)
 	{
-		drn((std.fb*)_Spec);
+		DestroyStreamHeader((std.fb*)_Spec);
 	}
 
 	internal static unsafe void DisposeElevViewInfo(CrmAutoGenNamedElevViewInfo* thisInstance)
@@ -1602,17 +1585,17 @@ internal partial class Module1
 		DeleteNewClass((CutNewClass*)thisInstance);
 	}
 
-	internal static unsafe void DisposeEv(ViewState* _Spec)
+	internal static unsafe void DisposeViewState(ViewState* _Spec)
 	{
-		drk((std.fa*)_Spec);
+		DestroyViewState((std.fa*)_Spec);
 	}
 
 	/// <summary>
-	/// Sets the shared angle to 45 degrees. It must run before anything reads ccg.
+	/// Sets the shared angle to 45 degrees. It must run before anything reads FortyFiveDegrees.
 	/// </summary>
-	internal static void InitCcgAngle()
+	internal static void InitFortyFiveDegrees()
 	{
-		ccg = utCreateAngleDegrees(45.0);
+		FortyFiveDegrees = utCreateAngleDegrees(45.0);
 	}
 
 	internal static unsafe void DisposePreRequisite(CcgBlockPreRequisites.CPreRequisite* thisInstance)
@@ -1650,7 +1633,7 @@ internal partial class Module1
 	/// </summary>
 	internal static void ThrowNestedLoadFailure(System.Exception innerException, System.Exception nestedException)
 	{
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	/// <summary>
@@ -1659,12 +1642,12 @@ internal partial class Module1
 	/// </summary>
 	internal static void ThrowLoadFailure(string errorMessage)
 	{
-		throw new b.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowLoadFailureWithCause(string errorMessage, System.Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	/// <summary>
@@ -1673,7 +1656,7 @@ internal partial class Module1
 	/// </summary>
 	internal static void RegisterUninitializer(System.EventHandler handler)
 	{
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	/// <summary>
@@ -1683,16 +1666,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool __scrt_is_safe_for_managed_code()
 	{
-		int num;
-		if (__scrt_native_dllmain_reason > 1u)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return (byte)num != 0;
+		return __scrt_native_dllmain_reason > 1u;
 	}
 
 	/// <summary>
@@ -1709,27 +1683,18 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool ShouldRunStartup()
 	{
-		int num;
 		// && binds tighter than ||, so the uninitialized-state test applies only to the second
 		// pair. The first pair alone can return true.
-		if (dsn() && !dgu || dso() && !dha && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return (byte)num != 0;
+		return HasPerProcess() && !InitializedPerProcess || HasNative() && !InitializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
 	}
 
 	/// <summary>
-	/// Returns dgs unchanged.
+	/// Returns StartupFlag unchanged.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool GetStartupFlag()
 	{
-		return dgs;
+		return StartupFlag;
 	}
 
 	/// <summary>
@@ -1753,33 +1718,33 @@ internal partial class Module1
 
 	internal static void ResetExitProgress()
 	{
-		ExitProgress = b.Progress.NotStarted;
+		ExitProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetStartupProgress()
 	{
-		StartupProgress = b.Progress.NotStarted;
+		StartupProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetModuleProgress()
 	{
-		ModuleProgress = b.Progress.NotStarted;
+		ModuleProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetShutdownProgress()
 	{
-		ShutdownProgress = b.Progress.NotStarted;
+		ShutdownProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	/// <summary>
-	/// Stores the failure message before calling dsr, so an exception from dsr is reported against
+	/// Stores the failure message before calling InitializeDefaultDomain, so an exception from InitializeDefaultDomain is reported against
 	/// appdomain initialisation.
 	/// </summary>
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe void FailAppDomainInit(b.LanguageSupport* h)
+	internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* h)
 	{
 		SetHandleMessage((HandleRef*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		dsr();
+		InitializeDefaultDomain();
 	}
 
 	/// <summary>
@@ -1787,7 +1752,7 @@ internal partial class Module1
 	/// </summary>
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* h)
+	internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* h)
 	{
 		SetHandleMessage((HandleRef*)h, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterUninitializer(OnDomainUnload);
@@ -1807,16 +1772,16 @@ internal partial class Module1
 	internal static unsafe int RunExitCallbacks(void* cookie)
 	{
 		_exit_callback();
-		dgu = false;
-		// _cexit runs only when dgx is set, and dgx is cleared afterwards, so CRT teardown happens
+		InitializedPerProcess = false;
+		// _cexit runs only when InitializedNativeFromCctor is set, and InitializedNativeFromCctor is cleared afterwards, so CRT teardown happens
 		// at most once.
-		if (dgx)
+		if (InitializedNativeFromCctor)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			dgx = false;
+			InitializedNativeFromCctor = false;
 		}
-		dha = false;
+		InitializedNative = false;
 		return 0;
 	}
 
@@ -1834,21 +1799,13 @@ internal partial class Module1
 		// fires again.
 		if (InitState != 0 && System.Threading.Interlocked.Exchange(ref UnloadGuard, 1) == 0)
 		{
-			bool flag;
-			// The count is decremented before the exit callbacks, but dti runs after them and only
+			// The count is decremented before the exit callbacks, but UninitializeDefaultDomain runs after them and only
 			// for the last user, so shared native state outlives every domain that still uses it.
-			if (System.Threading.Interlocked.Decrement(ref dgv) == 0)
-			{
-				flag = true;
-			}
-			else
-			{
-				flag = false;
-			}
+			bool lastDomain = System.Threading.Interlocked.Decrement(ref DomainCount) == 0;
 			RunAppExitCallback();
-			if ((byte)(flag ? 1 : 0) != 0)
+			if (lastDomain)
 			{
-				dti();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -1860,15 +1817,15 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
 	[System.Security.SecurityCritical]
-	internal static unsafe void ReleaseOnFailure(b.LanguageSupport* A_0, System.Exception innerException)
+	internal static unsafe void ReleaseOnFailure(CrtImplementationDetails.LanguageSupport* A_0, System.Exception innerException)
 	{
 		try
 		{
-			bool flag = (byte)((System.Threading.Interlocked.Decrement(ref dgv) == 0) ? 1u : 0u) != 0;
+			bool lastDomain = System.Threading.Interlocked.Decrement(ref DomainCount) == 0;
 			RunAppExitCallback();
-			if (flag)
+			if (lastDomain)
 			{
-				dti();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (System.Exception exception)
@@ -1885,7 +1842,7 @@ internal partial class Module1
 	/// Allocates the GC handle that holds the stage message. FreeHandleHolder must release it.
 	/// </summary>
 	[System.Security.SecurityCritical]
-	internal static unsafe b.LanguageSupport* CreateHandleHolder(b.LanguageSupport* assemblyExtension)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* CreateHandleHolder(CrtImplementationDetails.LanguageSupport* assemblyExtension)
 	{
 		AllocGcHandle((HandleRef*)assemblyExtension);
 		return assemblyExtension;
@@ -1895,7 +1852,7 @@ internal partial class Module1
 	/// Frees the handle and zeroes the slot, so a second free can be recognised by a zero slot.
 	/// </summary>
 	[System.Security.SecurityCritical]
-	internal static unsafe void FreeHandleHolder(b.LanguageSupport* assemblyExtension)
+	internal static unsafe void FreeHandleHolder(CrtImplementationDetails.LanguageSupport* assemblyExtension)
 	{
 		FreeGcHandle((HandleRef*)assemblyExtension);
 	}
@@ -1907,7 +1864,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
 	[System.Security.SecurityCritical]
-	internal static unsafe void LoadNativeModule(b.LanguageSupport* assemblyExtension)
+	internal static unsafe void LoadNativeModule(CrtImplementationDetails.LanguageSupport* assemblyExtension)
 	{
 		bool lockTaken = false;
 		System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
@@ -1923,11 +1880,11 @@ internal partial class Module1
 			}
 			finally
 			{
-				System.Threading.Interlocked.Increment(ref dgv);
+				System.Threading.Interlocked.Increment(ref DomainCount);
 				lockTaken = true;
 			}
-			// Failures thrown from dtf reach the catch blocks below.
-			dtf(assemblyExtension);
+			// Failures thrown from InitializeModule reach the catch blocks below.
+			InitializeModule(assemblyExtension);
 		}
 		catch (System.Exception exception)
 		{
@@ -2004,11 +1961,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// dtt is registered with the managed atexit list, so it runs during that list's teardown.
+	/// AtExitCallback is registered with the managed atexit list, so it runs during that list's teardown.
 	/// </summary>
 	internal static unsafe void RegisterAtExit()
 	{
-		_atexit_m((delegate*<void>)(&dtt));
+		_atexit_m((delegate*<void>)(&AtExitCallback));
 	}
 
 	/// <summary>
@@ -2017,43 +1974,34 @@ internal partial class Module1
 	/// </summary>
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe System.ValueType GetTlsValue()
+	internal static unsafe System.ValueType GetLockHandle()
 	{
-		if (TlsValue != null)
+		if (LockHandle != null)
 		{
-			nint value = new System.IntPtr(TlsValue);
+			nint value = new System.IntPtr(LockHandle);
 			return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(value);
 		}
 		return null;
 	}
 
 	/// <summary>
-	/// The raw slot is cleared before dty stores the new value, so a failure inside dty leaves no
+	/// The raw slot is cleared before SetLockObject stores the new value, so a failure inside SetLockObject leaves no
 	/// stale handle behind.
 	/// </summary>
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void SetTlsValue(object value)
+	internal static unsafe void ConstructLock(object value)
 	{
-		TlsValue = null;
-		dty(value);
+		LockHandle = null;
+		SetLockObject(value);
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool HasTlsValue()
+	internal static bool IsLockInitialized()
 	{
-		int num;
-		if (dtz() != null)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return (byte)num != 0;
+		return GetLockObject() != null;
 	}
 
 	/// <summary>
@@ -2062,47 +2010,47 @@ internal partial class Module1
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
-	internal static void EnsureTlsValue()
+	internal static void AddLockRef()
 	{
-		if (!HasTlsValue())
+		if (!IsLockInitialized())
 		{
-			SetTlsValue(new object());
-			InitRefCount = 0;
+			ConstructLock(new object());
+			LockRefCount = 0;
 		}
-		InitRefCount = InitRefCount + 1;
+		LockRefCount++;
 	}
 
 	/// <summary>
-	/// Each EnsureTlsValue must be matched by one call here. When the count reaches zero, dua runs,
+	/// Each AddLockRef must be matched by one call here. When the count reaches zero, DestroyLockObject runs,
 	/// and any later decrement takes the count below zero.
 	/// </summary>
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static void DecrementInitRefCount()
+	internal static void RemoveLockRef()
 	{
-		InitRefCount--;
-		if (InitRefCount == 0)
+		LockRefCount--;
+		if (LockRefCount == 0)
 		{
-			dua();
+			DestroyLockObject();
 		}
 	}
 
 	/// <summary>
-	/// Enter and exit lock on the same object returned by dtz. If that object is replaced between
+	/// Enter and exit lock on the same object returned by GetLockObject. If that object is replaced between
 	/// the two calls, Monitor.Exit throws SynchronizationLockException.
 	/// </summary>
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static void EnterTlsLock()
+	internal static void EnterLock()
 	{
-		System.Threading.Monitor.Enter(dtz());
+		System.Threading.Monitor.Enter(GetLockObject());
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static void ExitTlsLock()
+	internal static void ExitLock()
 	{
-		System.Threading.Monitor.Exit(dtz());
+		System.Threading.Monitor.Exit(GetLockObject());
 	}
 
 	/// <summary>
@@ -2112,29 +2060,29 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool TryEnterTlsLock()
+	internal static bool TryEnterLock()
 	{
 		bool result = false;
-		if (HasTlsValue())
+		if (IsLockInitialized())
 		{
-			EnterTlsLock();
+			EnterLock();
 			result = true;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// Releases only when the lock object exists. Pair it with a true result from TryEnterTlsLock.
+	/// Releases only when the lock object exists. Pair it with a true result from TryEnterLock.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool TryExitTlsLock()
+	internal static bool TryExitLock()
 	{
 		bool result = false;
-		if (HasTlsValue())
+		if (IsLockInitialized())
 		{
-			ExitTlsLock();
+			ExitLock();
 			result = true;
 		}
 		return result;
@@ -2146,17 +2094,17 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool EnsureAndCheckTls()
+	internal static bool AddLockRefAndCheck()
 	{
-		EnsureTlsValue();
-		return HasTlsValue();
+		AddLockRef();
+		return IsLockInitialized();
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static void ReleaseInitRef()
+	internal static void ReleaseLockRef()
 	{
-		DecrementInitRefCount();
+		RemoveLockRef();
 	}
 
 	/// <summary>
@@ -2167,19 +2115,18 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe int _initatexit_m()
 	{
-		bool result = true;
-		int result2 = 0;
-		if (EnsureAndCheckTls() == result)
+		int result = 0;
+		if (AddLockRefAndCheck())
 		{
 			// AllocHGlobal throws OutOfMemoryException on failure, so the pointer below is never
 			// null.
 			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
-			dhp = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			dht = dhp;
-			dhq = 32uL;
-			result2 = 1;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
+			result = 1;
 		}
-		return result2;
+		return result;
 	}
 
 	/// <summary>
@@ -2190,8 +2137,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureAndCheckTls() == flag)
+		if (AddLockRefAndCheck())
 		{
 			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -2204,7 +2150,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static System.ModuleHandle GetCurrentModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	/// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for the engine's C++ runtime support types (std, the module loader namespace b) that
+// Stand-in for the engine's C++ runtime support types (std, the module loader namespace CrtImplementationDetails) that
 // Module1's start-up code names; opaque except for the members it calls.
 using System;
 
@@ -6,10 +6,10 @@ namespace Fusion.Scripting.std
 {
     public struct _Any_tag { }
     public struct _General_ptr_iterator_tag { }
-    public struct at { }
-    public struct au { }
-    public struct av { }
-    public struct aw { }
+    public struct basic_streambuf { }
+    public struct codecvt { }
+    public struct basic_ostream { }
+    public struct basic_ios { }
     public struct br { }
     public struct bs { }
     public struct ca { public struct _Bxty { } }
@@ -27,7 +27,7 @@ namespace Fusion.Scripting.std
     public struct o { }
 }
 
-namespace Fusion.Scripting.b
+namespace Fusion.Scripting.CrtImplementationDetails
 {
     public enum Progress { NotStarted }
     public struct LanguageSupport { }

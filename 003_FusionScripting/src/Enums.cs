@@ -198,10 +198,6 @@ namespace Fusion.Scripting
 		ItemSetAdded = 208,
 		ItemSetReplaced = 209,
 		ItemSetReplacement = 210,
-		/// <summary>
-		/// ItemSetDeleted is 211 even though it appears after ItemSetReplacement in the
-		/// documentation list.
-		/// </summary>
 		ItemSetDeleted = 211,
 		/// <summary>
 		/// ItemSetHeader is the highest status value. A range check of 208 to 212 covers every set
@@ -857,10 +853,6 @@ namespace Fusion.Scripting
 		BlockRules = 11,
 		Linking = 12,
 		KeepOriginalGraphicInfo = 13,
-		/// <summary>
-		/// The trailing comma after the last member is legal in C#, and adding a member after it
-		/// needs no change to this line.
-		/// </summary>
 		BlockData = 14,
 	}
 

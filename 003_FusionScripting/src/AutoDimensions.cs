@@ -4,15 +4,14 @@ public unsafe partial class AutoDimensions : Fusion.Scripting.ISubscribable, Sys
 {
     /// <summary>
     /// Wraps a native object with no parent. No dependency dictionary is created, so this instance
-    /// ignores Subscribe and Unsubscribe. A null pointer skips the Module1.eal call.
+    /// ignores Subscribe and Unsubscribe. A null pointer skips the Module1.AddReference call.
     /// </summary>
     protected AutoDimensions(CffSSAutoDimensions* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CffSSAutoDimensions* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)this.fScriptObj);
         }
         return;
     }
@@ -81,10 +80,10 @@ public unsafe partial class AutoDimensions : Fusion.Scripting.ISubscribable, Sys
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -97,10 +96,10 @@ public unsafe partial class AutoDimensions : Fusion.Scripting.ISubscribable, Sys
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

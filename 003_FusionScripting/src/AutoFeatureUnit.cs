@@ -85,7 +85,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // A repeated address is ignored.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -97,7 +97,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Matching uses the native address only.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -114,10 +114,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Both branches run Cleanup.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

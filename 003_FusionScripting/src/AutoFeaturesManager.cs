@@ -71,7 +71,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Only the first wrapper per native address is kept.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -83,7 +83,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Looks up by address. The passed dependency is not checked against the stored
                 // one.
                 if (fDependencies.ContainsKey(key))
@@ -101,10 +101,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Cleanup is called whichever way disposal starts.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

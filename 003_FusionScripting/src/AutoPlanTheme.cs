@@ -82,7 +82,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Duplicate addresses keep the first wrapper.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -94,7 +94,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // The dependency argument is not compared. Only the address is.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -111,10 +111,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Cleanup runs whichever path triggers disposal.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

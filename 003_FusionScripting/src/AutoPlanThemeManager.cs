@@ -54,7 +54,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // A second wrapper for the same address is not recorded.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -66,7 +66,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Removes by address. The passed dependency is not checked.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -83,10 +83,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Both branches call Cleanup.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

@@ -5,15 +5,14 @@ public unsafe partial class BatchSet : Fusion.Scripting.ISubscribable, System.ID
     /// <summary>
     /// Wraps a native object with no parent. fDependencies and fSubscriber stay null here, so
     /// Subscribe and Unsubscribe on an instance built this way do nothing. A null pointer skips the
-    /// Module1.eal call.
+    /// Module1.AddReference call.
     /// </summary>
     protected BatchSet(CfnBatchSet* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CfnBatchSet* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)this.fScriptObj);
         }
         return;
     }
@@ -86,10 +85,10 @@ public unsafe partial class BatchSet : Fusion.Scripting.ISubscribable, System.ID
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -103,10 +102,10 @@ public unsafe partial class BatchSet : Fusion.Scripting.ISubscribable, System.ID
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

@@ -56,7 +56,6 @@ public unsafe partial class BlockPreRequisite : SeriesDependent, ISubscribable, 
 			CcgBlockPreRequisites* scriptObj = null;
 			// Native object size in bytes; it must match the native type.
 			void* memory = Module1.utBaseAllocPtr(72uL);
-			CcgBlockPreRequisites* allocated = (CcgBlockPreRequisites*)memory;
 			bool created = false;
 			try
 			{
@@ -76,7 +75,7 @@ public unsafe partial class BlockPreRequisite : SeriesDependent, ISubscribable, 
 				// Frees memory only when native construction threw.
 				if (!created)
 				{
-					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), allocated);
+					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), memory);
 				}
 			}
 			fScriptObj = scriptObj;

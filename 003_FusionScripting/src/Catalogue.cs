@@ -4,15 +4,14 @@ public unsafe partial class Catalogue : Fusion.Scripting.ISubscribable, System.I
 {
     /// <summary>
     /// Parentless constructor. With no dependency dictionary, Subscribe and Unsubscribe are no-ops
-    /// on this instance. A null pointer skips the Module1.eal call.
+    /// on this instance. A null pointer skips the Module1.AddReference call.
     /// </summary>
     protected Catalogue(CcgSSCatalogue* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CcgSSCatalogue* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)this.fScriptObj);
         }
         return;
     }
@@ -89,10 +88,10 @@ public unsafe partial class Catalogue : Fusion.Scripting.ISubscribable, System.I
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -105,10 +104,10 @@ public unsafe partial class Catalogue : Fusion.Scripting.ISubscribable, System.I
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

@@ -24,7 +24,7 @@ namespace Fusion.Scripting
     public FullCatalogue OpenCatalogue(String fileName, FileAccess access)
     {
       // Passes false and a null string to the fuller overload, which sets its remaining options.
-      return OpenCatalogue(fileName, access, false, (String)null);
+      return OpenCatalogue(fileName, access, false, null);
     }
 
     // opens a catalogue for reading only
@@ -83,9 +83,9 @@ namespace Fusion.Scripting
           {
             short err = 0;
             // A null script object skips the close, and LastError is reset to zero.
-            CcgSSCatalogue* rooter = cat.GetScriptObj();
-            if (rooter != null)
-              err = cgCloseCat(rooter->getCulCatalogue(), null);
+            CcgSSCatalogue* nativeCatalogue = cat.GetScriptObj();
+            if (nativeCatalogue != null)
+              err = cgCloseCat(nativeCatalogue->getCulCatalogue(), null);
             fLastError = err;
           }
           fDependencies.Remove(objAddr);

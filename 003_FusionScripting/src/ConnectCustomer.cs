@@ -21,10 +21,9 @@ namespace Fusion.Scripting
 		protected ConnectCustomer(CffConnectCustomerSSOb* scriptObj)
 		{
 			this.fScriptObj = scriptObj;
-			CffConnectCustomerSSOb* ptr = this.fScriptObj;
-			if (ptr != null)
+			if (this.fScriptObj != null)
 			{
-				Module1.AddReference((CssObject*)ptr);
+				Module1.AddReference((CssObject*)this.fScriptObj);
 			}
 		}
 
@@ -68,13 +67,12 @@ namespace Fusion.Scripting
 		/// </summary>
 		public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (!dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (!this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Add(intPtr, dependency);
+					this.fDependencies.Add(key, dependency);
 				}
 			}
 		}
@@ -84,13 +82,12 @@ namespace Fusion.Scripting
 		/// </summary>
 		public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Remove(intPtr);
+					this.fDependencies.Remove(key);
 				}
 			}
 		}
@@ -214,7 +211,7 @@ namespace Fusion.Scripting
 
 		/// <summary>
 		/// Mr is 0 and is what an unset value means; Blank is 16, after the twelve Other slots 4 to
-		/// 15, so adding titles means renumbering it.
+		/// 15; new titles need unused values.
 		/// </summary>
 		public enum ETitleType : int
 		{

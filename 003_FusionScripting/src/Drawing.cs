@@ -4,15 +4,14 @@ public unsafe partial class Drawing : Fusion.Scripting.ISubscribable, System.IDi
 {
     /// <summary>
     /// Parentless constructor. fDependencies stays null, so this instance ignores Subscribe and
-    /// Unsubscribe. A null pointer skips the Module1.eal call.
+    /// Unsubscribe. A null pointer skips the Module1.AddReference call.
     /// </summary>
     protected Drawing(CcgSSDrawing* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CcgSSDrawing* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)this.fScriptObj);
         }
         return;
     }
@@ -83,10 +82,10 @@ public unsafe partial class Drawing : Fusion.Scripting.ISubscribable, System.IDi
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -99,10 +98,10 @@ public unsafe partial class Drawing : Fusion.Scripting.ISubscribable, System.IDi
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

@@ -46,7 +46,7 @@ public unsafe partial class Factor : ISubscribable, IDisposable
 	protected Factor(CcgFMFFactor* scriptObj)
 	{
 		fScriptObj = scriptObj;
-		if ((nint)fScriptObj != 0)
+		if (fScriptObj != null)
 		{
 			Module1.AddReference((CssObject*)scriptObj);
 		}

@@ -54,7 +54,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Later registrations for an already-known address are ignored.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -66,7 +66,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Removal checks the address only.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -83,10 +83,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Cleanup runs whichever way disposal begins.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

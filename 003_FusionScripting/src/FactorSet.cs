@@ -54,7 +54,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // The first wrapper for an address is kept, and duplicates are dropped.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -66,7 +66,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // The dependency argument is not compared. Only the address matters.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -82,10 +82,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Both branches call Cleanup.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

@@ -24,9 +24,9 @@ namespace Fusion.Scripting
     public static readonly DateTime EmptyDateTime = DateTime.FromFileTime(0);
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         // The finally makes sure the base catalogue is disposed even if Cleanup throws.
         try

@@ -22,7 +22,7 @@ namespace Fusion.Scripting
         {
         }
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
         }
 
@@ -33,7 +33,7 @@ namespace Fusion.Scripting
         {
             if (disposing)
             {
-                FinalizerHelper();
+                CleanupForDispose();
             }
         }
 
@@ -181,7 +181,6 @@ namespace Fusion.Scripting
         public static Distance operator+(Distance first, Distance second)
         {
             Distance result = default(Distance);
-            Distance otherDistance;
             EUnit thisUnit = first.fUnits;
             // Equal units skip the conversion step entirely, so like-unit sums involve no
             // conversion.
@@ -194,7 +193,7 @@ namespace Fusion.Scripting
             {
                 // Only the right operand is converted. The left value is used as stored, and its
                 // units become the result's units.
-                otherDistance = second.GetDistanceAs(thisUnit);
+                Distance otherDistance = second.GetDistanceAs(thisUnit);
                 result.fValue = (otherDistance.fValue + first.fValue);
                 result.fUnits = first.fUnits;
             }
@@ -220,7 +219,6 @@ namespace Fusion.Scripting
         public static Distance operator-(Distance first, Distance second)
         {
             Distance result = default(Distance);
-            Distance otherDistance;
             EUnit thisUnit = first.fUnits;
             if (thisUnit == second.fUnits)
             {
@@ -231,7 +229,7 @@ namespace Fusion.Scripting
             {
                 // The conversion is done here, so the subtraction always runs on values in a
                 // single unit.
-                otherDistance = second.GetDistanceAs(thisUnit);
+                Distance otherDistance = second.GetDistanceAs(thisUnit);
                 result.fValue = (first.fValue - otherDistance.fValue);
                 result.fUnits = first.fUnits;
             }
@@ -452,7 +450,7 @@ namespace Fusion.Scripting
         private ISubscribable fSubscriber;
 
         /// <summary>
-        /// The native block is 64 bytes. If Module1.ebc throws, the block is freed with FreeBase
+        /// The native block is 64 bytes. If Module1.ConstructAttachmentsObject throws, the block is freed with FreeBase
         /// and the exception rethrown, so no memory leaks. If the allocation returns null,
         /// fScriptObj stays null and no exception is raised.
         /// </summary>
@@ -471,7 +469,7 @@ namespace Fusion.Scripting
         }
 
         /// <summary>
-        /// Module1.eal is called only for a non-null pointer. This path sets no subscriber and no
+        /// Module1.AddReference is called only for a non-null pointer. This path sets no subscriber and no
         /// dependency dictionary, so Subscribe and Unsubscribe do nothing on this object.
         /// </summary>
         protected unsafe Attachments(CssAttachmentsObj* scriptObj)
@@ -493,7 +491,7 @@ namespace Fusion.Scripting
             fDependencies = new System.Collections.Generic.Dictionary<IntPtr, IDisposable>();
         }
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -513,7 +511,7 @@ namespace Fusion.Scripting
         {
             if (disposing)
             {
-                FinalizerHelper();
+                CleanupForDispose();
             }
             else
             {
@@ -551,10 +549,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -567,17 +565,17 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
 
         /// <summary>
         /// This only replaces the pointer. Unlike the protected constructor, it does not call
-        /// Module1.eal.
+        /// Module1.AddReference.
         /// </summary>
         protected unsafe void SetScriptObj(CssAttachmentsObj* scriptObj)
         {
@@ -597,7 +595,7 @@ namespace Fusion.Scripting
 
         /// <summary>
         /// Same allocation rule as Attachments: 64 bytes, freed with FreeBase and rethrown if
-        /// Module1.ecc throws, and a null allocation leaves fScriptObj null.
+        /// Module1.ConstructGenDataBlock throws, and a null allocation leaves fScriptObj null.
         /// </summary>
         public unsafe GenDataBlock()
         {
@@ -614,7 +612,7 @@ namespace Fusion.Scripting
         }
 
         /// <summary>
-        /// Module1.eal is called only for a non-null pointer. Dependency tracking is inactive on
+        /// Module1.AddReference is called only for a non-null pointer. Dependency tracking is inactive on
         /// objects built this way.
         /// </summary>
         protected unsafe GenDataBlock(CssGenDataBlock* scriptObj)
@@ -636,7 +634,7 @@ namespace Fusion.Scripting
             fDependencies = new System.Collections.Generic.Dictionary<IntPtr, IDisposable>();
         }
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -652,7 +650,7 @@ namespace Fusion.Scripting
         {
             if (disposing)
             {
-                FinalizerHelper();
+                CleanupForDispose();
             }
             else
             {
@@ -686,10 +684,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -698,10 +696,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
@@ -772,7 +770,7 @@ namespace Fusion.Scripting
             fDependencies = new System.Collections.Generic.Dictionary<IntPtr, IDisposable>();
         }
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -788,7 +786,7 @@ namespace Fusion.Scripting
         {
             if (disposing)
             {
-                FinalizerHelper();
+                CleanupForDispose();
             }
             else
             {
@@ -822,10 +820,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -834,10 +832,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
@@ -863,7 +861,7 @@ namespace Fusion.Scripting
         }
 
         /// <summary>
-        /// Null pointers skip the Module1.eal call. The flag lives in sBaseObject.
+        /// Null pointers skip the Module1.AddReference call. The flag lives in sBaseObject.
         /// </summary>
         protected unsafe LLayField(CssoLayField* scriptObj)
         {
@@ -883,7 +881,7 @@ namespace Fusion.Scripting
             fDependencies = new System.Collections.Generic.Dictionary<IntPtr, IDisposable>();
         }
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -899,7 +897,7 @@ namespace Fusion.Scripting
         {
             if (disposing)
             {
-                FinalizerHelper();
+                CleanupForDispose();
             }
             else
             {
@@ -929,10 +927,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -941,10 +939,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
@@ -973,7 +971,7 @@ namespace Fusion.Scripting
 
         private ISubscribable fSubscriber;
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -995,7 +993,7 @@ namespace Fusion.Scripting
             {
                 try
                 {
-                    FinalizerHelper();
+                    CleanupForDispose();
                 }
                 finally
                 {
@@ -1035,10 +1033,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -1047,16 +1045,16 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
 
         /// <summary>
-        /// The base class is updated first, then Module1.eal is called and the local pointer
+        /// The base class is updated first, then Module1.AddReference is called and the local pointer
         /// stored. There is no null check, unlike the base protected constructor.
         /// </summary>
         protected unsafe void SetScriptObj(CssoTextField* scriptObj)
@@ -1078,7 +1076,7 @@ namespace Fusion.Scripting
         private ISubscribable fSubscriber;
 
         /// <summary>
-        /// Null pointers skip the Module1.eal call. The flag is a direct member here, not one in
+        /// Null pointers skip the Module1.AddReference call. The flag is a direct member here, not one in
         /// sBaseObject.
         /// </summary>
         protected unsafe LFont(CssoFont* scriptObj)
@@ -1099,7 +1097,7 @@ namespace Fusion.Scripting
             fDependencies = new System.Collections.Generic.Dictionary<IntPtr, IDisposable>();
         }
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -1115,7 +1113,7 @@ namespace Fusion.Scripting
         {
             if (disposing)
             {
-                FinalizerHelper();
+                CleanupForDispose();
             }
             else
             {
@@ -1145,10 +1143,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -1157,10 +1155,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
@@ -1181,7 +1179,7 @@ namespace Fusion.Scripting
 
         private ISubscribable fSubscriber;
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -1203,7 +1201,7 @@ namespace Fusion.Scripting
             {
                 try
                 {
-                    FinalizerHelper();
+                    CleanupForDispose();
                 }
                 finally
                 {
@@ -1239,10 +1237,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -1251,10 +1249,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
@@ -1281,7 +1279,7 @@ namespace Fusion.Scripting
 
         private ISubscribable fSubscriber;
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -1302,7 +1300,7 @@ namespace Fusion.Scripting
             {
                 try
                 {
-                    FinalizerHelper();
+                    CleanupForDispose();
                 }
                 finally
                 {
@@ -1338,10 +1336,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -1350,10 +1348,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
@@ -1380,7 +1378,7 @@ namespace Fusion.Scripting
 
         private ISubscribable fSubscriber;
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -1401,7 +1399,7 @@ namespace Fusion.Scripting
             {
                 try
                 {
-                    FinalizerHelper();
+                    CleanupForDispose();
                 }
                 finally
                 {
@@ -1437,10 +1435,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -1449,10 +1447,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
@@ -1481,7 +1479,7 @@ namespace Fusion.Scripting
 
         private ISubscribable fSubscriber;
 
-        private unsafe void FinalizerHelper()
+        private unsafe void CleanupForDispose()
         {
             Cleanup();
         }
@@ -1503,7 +1501,7 @@ namespace Fusion.Scripting
             {
                 try
                 {
-                    FinalizerHelper();
+                    CleanupForDispose();
                 }
                 finally
                 {
@@ -1539,10 +1537,10 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (!fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Add(delObj, dependency);
+                    fDependencies.Add(key, dependency);
                 }
             }
         }
@@ -1551,17 +1549,17 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr delObj = new System.IntPtr(scriptObj);
-                if (fDependencies.ContainsKey(delObj))
+                IntPtr key = new System.IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
                 {
-                    fDependencies.Remove(delObj);
+                    fDependencies.Remove(key);
                 }
             }
         }
 
         /// <summary>
         /// The flag sits two levels deep because of the nesting LayField to TextField to
-        /// PageDetails. LTextField.SetScriptObj also calls Module1.eal, so Module1.eal is reached
+        /// PageDetails. LTextField.SetScriptObj also calls Module1.AddReference, so Module1.AddReference is reached
         /// twice for the same object.
         /// </summary>
         protected unsafe void SetScriptObj(CssoPageDetailsField* scriptObj)

@@ -38,7 +38,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // The first wrapper registered for an address wins, and later ones are ignored.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -50,7 +50,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Removal matches by address alone.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -66,10 +66,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Cleanup runs on both branches. Only the finalizer suppression differs.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

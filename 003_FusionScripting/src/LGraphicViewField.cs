@@ -43,33 +43,31 @@ namespace Fusion.Scripting
 
 		public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (!dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (!this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Add(intPtr, dependency);
+					this.fDependencies.Add(key, dependency);
 				}
 			}
 		}
 
 		public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Remove(intPtr);
+					this.fDependencies.Remove(key);
 				}
 			}
 		}
 
 		/// <summary>
-		/// The base pointer is set first, then this level adds its own reference, so the native
-		/// object holds one per wrapper level.
+		/// The base pointer is set first (the base adds no reference), then this level adds the one
+		/// reference and stores the typed pointer.
 		/// </summary>
 		protected void SetScriptObj(CffSSGraphicViewField* scriptObj)
 		{

@@ -74,10 +74,10 @@ public unsafe partial class LLByType : Fusion.Scripting.LinkList, Fusion.Scripti
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -90,17 +90,17 @@ public unsafe partial class LLByType : Fusion.Scripting.LinkList, Fusion.Scripti
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;
     }
 
     /// <summary>
-    /// Sets the base pointer first, then calls Module1.eal, then sets the typed field. All three
+    /// Sets the base pointer first, then calls Module1.AddReference, then sets the typed field. All three
     /// steps are needed to keep the two pointers consistent.
     /// </summary>
     protected void SetScriptObj(CcgSSLLByType* scriptObj)

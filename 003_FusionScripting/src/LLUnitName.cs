@@ -73,10 +73,10 @@ public unsafe partial class LLUnitName : Fusion.Scripting.LinkList, Fusion.Scrip
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -89,17 +89,17 @@ public unsafe partial class LLUnitName : Fusion.Scripting.LinkList, Fusion.Scrip
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;
     }
 
     /// <summary>
-    /// LinkList's pointer is set first, then the pointer goes to Module1.eal, then the typed field
+    /// LinkList's pointer is set first, then the pointer goes to Module1.AddReference, then the typed field
     /// is set. Skipping the base call would leave the pointers out of step.
     /// </summary>
     protected void SetScriptObj(CcgSSLLUnitName* scriptObj)

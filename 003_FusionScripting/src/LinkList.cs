@@ -8,15 +8,14 @@ public unsafe partial class LinkList : Fusion.Scripting.ISubscribable, System.ID
 
     /// <summary>
     /// Base for the link-list wrappers, which pass their typed pointers up as CcgSSLLBase. Without
-    /// a parent, Subscribe and Unsubscribe do nothing. A null pointer skips the Module1.eal call.
+    /// a parent, Subscribe and Unsubscribe do nothing. A null pointer skips the Module1.AddReference call.
     /// </summary>
     protected LinkList(CcgSSLLBase* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CcgSSLLBase* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)this.fScriptObj);
         }
         return;
     }
@@ -87,10 +86,10 @@ public unsafe partial class LinkList : Fusion.Scripting.ISubscribable, System.ID
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -103,10 +102,10 @@ public unsafe partial class LinkList : Fusion.Scripting.ISubscribable, System.ID
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

@@ -13,8 +13,8 @@ namespace Fusion.Scripting
   public partial class Manager : MarshalByRefObject, IDisposable, ISubscribable
   {
     /// <summary>
-    /// Holds the last error code set by a derived manager's Unsubscribe when closing a dependent
-    /// object; zero means no error.
+    /// Holds the last engine error code from a derived manager: opening a catalogue or room, or
+    /// closing one in Unsubscribe; zero means no error.
     /// </summary>
     protected short fLastError;
     /// <summary>
@@ -49,10 +49,10 @@ namespace Fusion.Scripting
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
     {
       // Both branches call Cleanup; only the false branch also suppresses finalization.
-      if (A_0)
+      if (disposing)
       {
         this.Cleanup();
       }

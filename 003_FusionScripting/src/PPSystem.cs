@@ -4,15 +4,14 @@ public unsafe partial class PPSystem : Fusion.Scripting.ISubscribable, System.ID
 {
     /// <summary>
     /// Parentless construction. fDependencies stays null, so dependants cannot register with this
-    /// instance. A null native pointer skips the Module1.eal call.
+    /// instance. A null native pointer skips the Module1.AddReference call.
     /// </summary>
     protected PPSystem(CffPPSystem* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CffPPSystem* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference((CssObject*)ptr1);
+            Fusion.Scripting.Module1.AddReference((CssObject*)this.fScriptObj);
         }
         return;
     }
@@ -84,10 +83,10 @@ public unsafe partial class PPSystem : Fusion.Scripting.ISubscribable, System.ID
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -100,10 +99,10 @@ public unsafe partial class PPSystem : Fusion.Scripting.ISubscribable, System.ID
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

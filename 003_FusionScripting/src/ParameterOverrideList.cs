@@ -43,7 +43,6 @@ public unsafe partial class ParameterOverrideList : ISubscribable, IDisposable
 		// Native object size in bytes; it must match the native type.
 		void* memory = Module1.utBaseAllocPtr(64uL);
 		CcgUnitParameterMap* scriptObj;
-		CcgUnitParameterMap* allocated = (CcgUnitParameterMap*)memory;
 		bool created = false;
 		try
 		{
@@ -63,7 +62,7 @@ public unsafe partial class ParameterOverrideList : ISubscribable, IDisposable
 			// Frees memory only if native construction threw.
 			if (!created)
 			{
-				Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), allocated);
+				Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), memory);
 			}
 		}
 		fScriptObj = scriptObj;
@@ -75,7 +74,7 @@ public unsafe partial class ParameterOverrideList : ISubscribable, IDisposable
 	protected ParameterOverrideList(CcgUnitParameterMap* scriptObj)
 	{
 		fScriptObj = scriptObj;
-		if ((nint)fScriptObj != 0)
+		if (fScriptObj != null)
 		{
 			Module1.AddReference((CssObject*)scriptObj);
 		}

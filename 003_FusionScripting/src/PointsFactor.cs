@@ -57,7 +57,6 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 			CcgFMFPointsFactor* scriptObj = null;
 			// Allocation size for this native type; it must match its layout.
 			void* memory = Module1.utBaseAllocPtr(152uL);
-			CcgFMFPointsFactor* allocated = (CcgFMFPointsFactor*)memory;
 			bool created = false;
 			try
 			{
@@ -78,13 +77,12 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 				// Frees raw memory only when native construction threw.
 				if (!created)
 				{
-					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), allocated);
+					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), memory);
 				}
 			}
 			fScriptObj = scriptObj;
 			SetScriptObj((CcgFMFFactor*)scriptObj);
 			Module1.AddReference((CssObject*)scriptObj);
-			fScriptObj = scriptObj;
 			fSubscriber = TPointsFactor;
 			if (TPointsFactor != null)
 			{
@@ -113,7 +111,6 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 		{
 			CcgFMFPointsFactor* scriptObj = null;
 			void* memory = Module1.utBaseAllocPtr(152uL);
-			CcgFMFPointsFactor* allocated = (CcgFMFPointsFactor*)memory;
 			bool created = false;
 			try
 			{
@@ -132,13 +129,12 @@ public unsafe partial class PointsFactor : Factor, ISubscribable, IDisposable
 			{
 				if (!created)
 				{
-					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), allocated);
+					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), memory);
 				}
 			}
 			fScriptObj = scriptObj;
 			SetScriptObj((CcgFMFFactor*)scriptObj);
 			Module1.AddReference((CssObject*)scriptObj);
-			fScriptObj = scriptObj;
 			constructed = true;
 		}
 		finally

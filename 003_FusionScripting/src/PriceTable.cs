@@ -74,10 +74,10 @@ public unsafe partial class PriceTable : Fusion.Scripting.Table, Fusion.Scriptin
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -90,17 +90,17 @@ public unsafe partial class PriceTable : Fusion.Scripting.Table, Fusion.Scriptin
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;
     }
 
     /// <summary>
-    /// Updates Table's pointer first, then calls Module1.eal, then sets the typed field. Leaving
+    /// Updates Table's pointer first, then calls Module1.AddReference, then sets the typed field. Leaving
     /// out the base call would let the two pointers diverge.
     /// </summary>
     protected void SetScriptObj(CcgSSTable* scriptObj)

@@ -21,10 +21,9 @@ namespace Fusion.Scripting
 		protected ProgressDialog(CffSSProgressBar* scriptObj)
 		{
 			this.fScriptObj = scriptObj;
-			CffSSProgressBar* ptr = this.fScriptObj;
-			if (ptr != null)
+			if (this.fScriptObj != null)
 			{
-				Module1.AddReference((CssObject*)ptr);
+				Module1.AddReference((CssObject*)this.fScriptObj);
 			}
 		}
 
@@ -67,13 +66,12 @@ namespace Fusion.Scripting
 		/// </summary>
 		public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (!dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (!this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Add(intPtr, dependency);
+					this.fDependencies.Add(key, dependency);
 				}
 			}
 		}
@@ -83,13 +81,12 @@ namespace Fusion.Scripting
 		/// </summary>
 		public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Remove(intPtr);
+					this.fDependencies.Remove(key);
 				}
 			}
 		}

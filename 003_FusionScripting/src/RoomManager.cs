@@ -45,10 +45,10 @@ namespace Fusion.Scripting
           if (room != null)
           {
             short err = 0;
-            CfnRoom* rooter = room.GetScriptObj();
+            CfnRoom* nativeRoom = room.GetScriptObj();
             // A null script object skips the close, and LastError is reset to zero.
-            if (rooter != null)
-              err = rmCloseRoom(rooter->getAuxNode());
+            if (nativeRoom != null)
+              err = rmCloseRoom(nativeRoom->getAuxNode());
             fLastError = err;
           }
           fDependencies.Remove(objAddr);

@@ -35,8 +35,8 @@ namespace Fusion.Scripting
   };
 
   /// <summary>
-  /// The order matters only through AttributeFromScriptType, which maps each value to its marker
-  /// attribute.
+  /// Values are implicit, so the order fixes the number a caller passes; AttributeFromScriptType
+  /// maps each value to its marker attribute.
   /// </summary>
   enum essEntryPoint
   {
@@ -86,7 +86,7 @@ namespace Fusion.Scripting
         case ESS_ETREET:
           return "Script entry point should take one parameter, which is a recognised top-level object";
         case ESS_EEXTSER:
-          // Error 20 returns whatever message was last stored, which is empty until one is set.
+          // ESS_EEXTSER returns whatever message was last stored, which is empty until one is set.
           return fErrorMessage;
         case ESS_EMISSING_ASSEMBLY:
           return "Unable to load assembly";
@@ -154,7 +154,7 @@ namespace Fusion.Scripting
     public List<String>[] GetMethods(String scriptFile, essEntryPoint scriptType, String culture)
     {
       List<String> classNames = new List<String>();
-      List<String> methodNames = new List<String>();
+      List<String> displayNames = new List<String>();
 
       Assembly assembly = LoadAssembly(scriptFile);
       if (null != assembly)
@@ -170,7 +170,7 @@ namespace Fusion.Scripting
             MethodInfo method = methods[m];
             if (method.IsDefined(typeAttr, false))
             {
-              String className = type.Name;
+              String displayName = type.Name;
               bool cultureMatch = false;
               object[] metadata = method.GetCustomAttributes(typeof(EntryNameAttribute), false);
               // Applying culture-less names stops after a culture match, so an exact culture wins
@@ -179,19 +179,19 @@ namespace Fusion.Scripting
               {
                 EntryNameAttribute entryAttr = (EntryNameAttribute)metadata[a];
                 if (!cultureMatch && (null == entryAttr.Culture))
-                  className = entryAttr.Name;
+                  displayName = entryAttr.Name;
 
                 // The comparison is ordinal and case-sensitive; "en-GB" does not match "en-gb".
-                if ((null != entryAttr.Culture) && (culture == entryAttr.Culture.ToString()))
+                if ((null != entryAttr.Culture) && (culture == entryAttr.Culture))
                 {
-                  className = entryAttr.Name;
+                  displayName = entryAttr.Name;
                   cultureMatch = true;
                 }
               }
               // List 0 gets the type name and list 1 the display name; both lists grow together,
               // one entry per matching type.
               classNames.Add(type.Name);
-              methodNames.Add(className);
+              displayNames.Add(displayName);
               break;
             }
           }
@@ -200,7 +200,7 @@ namespace Fusion.Scripting
 
       List<String>[] result = new List<String>[2];
       result[0] = classNames;
-      result[1] = methodNames;
+      result[1] = displayNames;
 
       return result;
     }
@@ -344,7 +344,7 @@ namespace Fusion.Scripting
     private unsafe MethodInfo GetMainMethod(Type objectType,
                                             Type attributeType, Int16* err, params Type[] methodTypes)
     {
-      MethodInfo mainMethod = (MethodInfo)null;
+      MethodInfo mainMethod = null;
       MethodInfo[] methods = objectType.GetMethods(BindingFlags.Static | BindingFlags.Public);
       for (int m = 0; m < methods.Length && null == mainMethod; m++)
       {

@@ -9,15 +9,14 @@ public unsafe partial class SeriesDependent : Fusion.Scripting.ISubscribable, Sy
     /// <summary>
     /// Holds a plain CssObject pointer, so derived wrappers pass theirs up as CssObject. Without a
     /// parent, fDependencies stays null and Subscribe does nothing. A null pointer skips the
-    /// Module1.eal call.
+    /// Module1.AddReference call.
     /// </summary>
     protected SeriesDependent(CssObject* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CssObject* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference(ptr1);
+            Fusion.Scripting.Module1.AddReference(this.fScriptObj);
         }
         return;
     }
@@ -72,7 +71,7 @@ public unsafe partial class SeriesDependent : Fusion.Scripting.ISubscribable, Sy
     private void Cleanup()
     {
         if (this.fScriptObj != null)
-            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+            ScriptObject.Cleanup(this, this.fScriptObj, this.fSubscriber, this.fDependencies);
         this.fScriptObj = null;
     }
 
@@ -88,10 +87,10 @@ public unsafe partial class SeriesDependent : Fusion.Scripting.ISubscribable, Sy
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -104,10 +103,10 @@ public unsafe partial class SeriesDependent : Fusion.Scripting.ISubscribable, Sy
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

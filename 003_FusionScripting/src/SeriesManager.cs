@@ -54,7 +54,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Only the first wrapper per address is stored.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -66,7 +66,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Lookup uses the address only, not the dependency instance.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -82,10 +82,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Cleanup runs on both paths. The flag only controls finalizer suppression here.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

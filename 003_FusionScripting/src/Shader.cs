@@ -54,7 +54,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // A duplicate address leaves the existing entry in place.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -66,7 +66,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // The dependency argument plays no part in matching. Only the address counts.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -82,10 +82,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Cleanup runs on both paths. Only the finalizer suppression differs.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

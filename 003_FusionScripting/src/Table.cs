@@ -8,15 +8,14 @@ public unsafe partial class Table : Fusion.Scripting.ISubscribable, System.IDisp
 
     /// <summary>
     /// Stores a plain CssObject pointer so that subclasses can pass their typed pointer up. Without
-    /// a parent there is no dependency dictionary. A null pointer skips the Module1.eal call.
+    /// a parent there is no dependency dictionary. A null pointer skips the Module1.AddReference call.
     /// </summary>
     protected Table(CssObject* scriptObj)
     {
         this.fScriptObj = scriptObj;
-        CssObject* ptr1 = this.fScriptObj;
-        if (ptr1 != null)
+        if (this.fScriptObj != null)
         {
-            Fusion.Scripting.Module1.AddReference(ptr1);
+            Fusion.Scripting.Module1.AddReference(this.fScriptObj);
         }
         return;
     }
@@ -71,7 +70,7 @@ public unsafe partial class Table : Fusion.Scripting.ISubscribable, System.IDisp
     private void Cleanup()
     {
         if (this.fScriptObj != null)
-            ScriptObject.Cleanup(this, (CssObject*)this.fScriptObj, this.fSubscriber, this.fDependencies);
+            ScriptObject.Cleanup(this, this.fScriptObj, this.fSubscriber, this.fDependencies);
         this.fScriptObj = null;
     }
 
@@ -87,10 +86,10 @@ public unsafe partial class Table : Fusion.Scripting.ISubscribable, System.IDisp
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -103,10 +102,10 @@ public unsafe partial class Table : Fusion.Scripting.ISubscribable, System.IDisp
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;

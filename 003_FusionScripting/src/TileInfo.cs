@@ -44,13 +44,12 @@ namespace Fusion.Scripting
 		/// </summary>
 		public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (!dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (!this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Add(intPtr, dependency);
+					this.fDependencies.Add(key, dependency);
 				}
 			}
 		}
@@ -61,13 +60,12 @@ namespace Fusion.Scripting
 		/// </summary>
 		public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
 		{
-			Dictionary<IntPtr, IDisposable> dictionary = this.fDependencies;
-			if (dictionary != null)
+			if (this.fDependencies != null)
 			{
-				IntPtr intPtr = (IntPtr)((void*)scriptObj);
-				if (dictionary.ContainsKey(intPtr))
+				IntPtr key = (IntPtr)scriptObj;
+				if (this.fDependencies.ContainsKey(key))
 				{
-					dictionary.Remove(intPtr);
+					this.fDependencies.Remove(key);
 				}
 			}
 		}

@@ -10,7 +10,7 @@ namespace Fusion.Scripting
     public unsafe partial class TitleManager : ISubscribable, IDisposable
     {
         /// <summary>
-        /// Held as a plain CssObject pointer, so it needs no cast for rtcAddRef or Subscribe.
+        /// Held as a plain CssObject pointer, so it needs no cast for Module1.AddReference or Subscribe.
         /// </summary>
         private CssObject* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;
@@ -28,7 +28,7 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
             if (fScriptObj != null)
             {
-                Module1.AddReference((CssObject*)fScriptObj);
+                Module1.AddReference(fScriptObj);
             }
         }
         /// <summary>
@@ -49,7 +49,7 @@ namespace Fusion.Scripting
         private void Cleanup()
         {
             if (fScriptObj != null)
-                ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+                ScriptObject.Cleanup(this, fScriptObj, fSubscriber, fDependencies);
             fScriptObj = null;
         }
 
@@ -61,7 +61,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // A duplicate address keeps the existing dependent.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -73,7 +73,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Matching uses the native address alone.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -89,10 +89,10 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Cleanup runs on both branches.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

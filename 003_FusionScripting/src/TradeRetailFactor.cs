@@ -58,7 +58,6 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 			CcgFMFTradeRetailFactor* scriptObj = null;
 			// Allocation size for the native object; it must match the native type layout.
 			void* memory = Module1.utBaseAllocPtr(328uL);
-			CcgFMFTradeRetailFactor* allocated = (CcgFMFTradeRetailFactor*)memory;
 			bool created = false;
 			try
 			{
@@ -80,14 +79,13 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 				// Frees the raw memory only if the native constructor threw before completion.
 				if (!created)
 				{
-					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), allocated);
+					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), memory);
 				}
 			}
 			fScriptObj = scriptObj;
 			// Hands the new object to the base first, then registers it here.
 			SetScriptObj((CcgFMFFactor*)scriptObj);
 			Module1.AddReference((CssObject*)scriptObj);
-			fScriptObj = scriptObj;
 			fSubscriber = copy;
 			if (copy != null)
 			{
@@ -117,7 +115,6 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 		{
 			CcgFMFTradeRetailFactor* scriptObj = null;
 			void* memory = Module1.utBaseAllocPtr(328uL);
-			CcgFMFTradeRetailFactor* allocated = (CcgFMFTradeRetailFactor*)memory;
 			bool created = false;
 			try
 			{
@@ -136,13 +133,12 @@ public unsafe partial class TradeRetailFactor : Factor, ISubscribable, IDisposab
 			{
 				if (!created)
 				{
-					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), allocated);
+					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), memory);
 				}
 			}
 			fScriptObj = scriptObj;
 			SetScriptObj((CcgFMFFactor*)scriptObj);
 			Module1.AddReference((CssObject*)scriptObj);
-			fScriptObj = scriptObj;
 			constructed = true;
 		}
 		finally

@@ -75,10 +75,10 @@ public unsafe partial class Unit : Fusion.Scripting.SeriesDependent, Fusion.Scri
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (!this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (!this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Add(ptr1, dependency);
+                this.fDependencies.Add(key, dependency);
             }
         }
         return;
@@ -91,17 +91,17 @@ public unsafe partial class Unit : Fusion.Scripting.SeriesDependent, Fusion.Scri
     {
         if (this.fDependencies != null)
         {
-            System.IntPtr ptr1 = new System.IntPtr(scriptObj);
-            if (this.fDependencies.ContainsKey(ptr1))
+            System.IntPtr key = new System.IntPtr(scriptObj);
+            if (this.fDependencies.ContainsKey(key))
             {
-                this.fDependencies.Remove(ptr1);
+                this.fDependencies.Remove(key);
             }
         }
         return;
     }
 
     /// <summary>
-    /// The base pointer is updated first, then the pointer goes to Module1.eal, then the typed
+    /// The base pointer is updated first, then the pointer goes to Module1.AddReference, then the typed
     /// field is set. Skipping the base call would leave the two copies of the pointer out of step.
     /// </summary>
     protected void SetScriptObj(CcgSSUnit* scriptObj)

@@ -81,7 +81,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // A duplicate native address keeps the first registered wrapper.
                 if (!fDependencies.ContainsKey(key))
                 {
@@ -93,7 +93,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Removal matches by native address alone.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -110,9 +110,9 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

@@ -10,7 +10,7 @@ namespace Fusion.Scripting
     public unsafe partial class UnitDLTType : ISubscribable, IDisposable
     {
         /// <summary>
-        /// Native object this wrapper stands for. It is passed to ScriptFO calls and read through
+        /// Native object this wrapper stands for. It is passed to Module1 calls and read through
         /// GetScriptObj.
         /// </summary>
         private CcgUnitDLTTypeInfo* fScriptObj;
@@ -63,7 +63,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // A second registration for the same native address is ignored, and the first
                 // wrapper stays recorded.
                 if (!fDependencies.ContainsKey(key))
@@ -76,7 +76,7 @@ namespace Fusion.Scripting
         {
             if (fDependencies != null)
             {
-                IntPtr key = new IntPtr((void*)scriptObj);
+                IntPtr key = new IntPtr(scriptObj);
                 // Matching is by native address only. The dependency argument is not compared.
                 if (fDependencies.ContainsKey(key))
                 {
@@ -93,11 +93,11 @@ namespace Fusion.Scripting
             fScriptObj = scriptObj;
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
         {
             // Both branches run Cleanup. The flag only decides whether the finalizer is suppressed
             // here.
-            if (A_0)
+            if (disposing)
             {
                 Cleanup();
             }

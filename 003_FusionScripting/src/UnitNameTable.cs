@@ -40,7 +40,7 @@ namespace Fusion.Scripting
 	private void Cleanup()
 	{
 		if (fScriptObj != null)
-			ScriptObject.Cleanup(this, (CssObject*)fScriptObj, fSubscriber, fDependencies);
+			ScriptObject.Cleanup(this, fScriptObj, fSubscriber, fDependencies);
 		fScriptObj = null;
 	}
 

@@ -56,7 +56,6 @@ public unsafe partial class UnitParameter : SeriesDependent, ISubscribable, IDis
 			CcgUnitParameter* scriptObj = null;
 			// Byte size of the native object; it must match its native layout.
 			void* memory = Module1.utBaseAllocPtr(112uL);
-			CcgUnitParameter* allocated = (CcgUnitParameter*)memory;
 			bool created = false;
 			try
 			{
@@ -76,7 +75,7 @@ public unsafe partial class UnitParameter : SeriesDependent, ISubscribable, IDis
 				// Releases the raw allocation only if the native constructor threw.
 				if (!created)
 				{
-					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), allocated);
+					Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.FreeBase), memory);
 				}
 			}
 			fScriptObj = scriptObj;

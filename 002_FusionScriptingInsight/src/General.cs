@@ -60,8 +60,8 @@ namespace Fusion.Scripting.Insight {
     /// <summary>
     /// Size 0 gives an empty string and a negative size throws; (3, '0') gives "000".
     /// </summary>
-    public static string GetIntAsSizedStr(int size, char integer) {
-      string result = new String(integer, size);
+    public static string GetIntAsSizedStr(int size, char fill) {
+      string result = new String(fill, size);
       return result;
     }
 
@@ -81,14 +81,14 @@ namespace Fusion.Scripting.Insight {
     /// Counts delimiters, one less than the field count: "a,b,c" with ',' gives 2.
     /// </summary>
     public static int CountDelimitedFields(string str, char ch) {
-      int index = 0;
+      int count = 0;
       foreach (char q in str) {
         if (q == ch) {
-          index ++;
+          count ++;
         }
       }
 
-      return index;
+      return count;
     }
 
     public static int kstring_ErrNotFound = -1;

@@ -16,48 +16,48 @@ namespace Fusion.Scripting.Insight
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMirror));
-      this.hButt1 = new System.Windows.Forms.Button();
-      this.vButt2 = new System.Windows.Forms.Button();
-      this.cancelButt = new System.Windows.Forms.Button();
+      this.cmdHorizontalID = new System.Windows.Forms.Button();
+      this.cmdVerticalID = new System.Windows.Forms.Button();
+      this.cmdCancelID = new System.Windows.Forms.Button();
       this.SuspendLayout();
       //
-      // hButt1
+      // cmdHorizontalID
       //
-      this.hButt1.Location = new System.Drawing.Point(4, 13);
-      this.hButt1.Name = "hButt1";
-      this.hButt1.Size = new System.Drawing.Size(75, 23);
-      this.hButt1.TabIndex = 0;
-      this.hButt1.Text = "button1";
-      this.hButt1.UseVisualStyleBackColor = true;
+      this.cmdHorizontalID.Location = new System.Drawing.Point(4, 13);
+      this.cmdHorizontalID.Name = "cmdHorizontalID";
+      this.cmdHorizontalID.Size = new System.Drawing.Size(75, 23);
+      this.cmdHorizontalID.TabIndex = 0;
+      this.cmdHorizontalID.Text = "button1";
+      this.cmdHorizontalID.UseVisualStyleBackColor = true;
       //
-      // vButt2
+      // cmdVerticalID
       //
-      this.vButt2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-      this.vButt2.Location = new System.Drawing.Point(86, 13);
-      this.vButt2.Name = "vButt2";
-      this.vButt2.Size = new System.Drawing.Size(75, 23);
-      this.vButt2.TabIndex = 1;
-      this.vButt2.Text = "button2";
-      this.vButt2.UseVisualStyleBackColor = true;
+      this.cmdVerticalID.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.cmdVerticalID.Location = new System.Drawing.Point(86, 13);
+      this.cmdVerticalID.Name = "cmdVerticalID";
+      this.cmdVerticalID.Size = new System.Drawing.Size(75, 23);
+      this.cmdVerticalID.TabIndex = 1;
+      this.cmdVerticalID.Text = "button2";
+      this.cmdVerticalID.UseVisualStyleBackColor = true;
       //
-      // cancelButt
+      // cmdCancelID
       //
-      this.cancelButt.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-      this.cancelButt.Location = new System.Drawing.Point(4, 43);
-      this.cancelButt.Name = "cancelButt";
-      this.cancelButt.Size = new System.Drawing.Size(75, 23);
-      this.cancelButt.TabIndex = 2;
-      this.cancelButt.Text = "button3";
-      this.cancelButt.UseVisualStyleBackColor = true;
+      this.cmdCancelID.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.cmdCancelID.Location = new System.Drawing.Point(4, 43);
+      this.cmdCancelID.Name = "cmdCancelID";
+      this.cmdCancelID.Size = new System.Drawing.Size(75, 23);
+      this.cmdCancelID.TabIndex = 2;
+      this.cmdCancelID.Text = "button3";
+      this.cmdCancelID.UseVisualStyleBackColor = true;
       //
       // frmMirror
       //
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(170, 75);
-      this.Controls.Add(this.cancelButt);
-      this.Controls.Add(this.vButt2);
-      this.Controls.Add(this.hButt1);
+      this.Controls.Add(this.cmdCancelID);
+      this.Controls.Add(this.cmdVerticalID);
+      this.Controls.Add(this.cmdHorizontalID);
       this.Name = "frmMirror";
       this.MinimizeBox = false;
       this.MaximizeBox = false;
@@ -68,8 +68,8 @@ namespace Fusion.Scripting.Insight
       this.ResumeLayout(false);
     }
 
-    private System.Windows.Forms.Button hButt1;
-    private System.Windows.Forms.Button vButt2;
-    private System.Windows.Forms.Button cancelButt;
+    private System.Windows.Forms.Button cmdHorizontalID;
+    private System.Windows.Forms.Button cmdVerticalID;
+    private System.Windows.Forms.Button cmdCancelID;
   }
 }

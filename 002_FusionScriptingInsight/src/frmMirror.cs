@@ -20,24 +20,24 @@ namespace Fusion.Scripting.Insight
     /// </summary>
     public void SetupDialog()
     {
-      this.hButt1.Text = INSIGHTCommon.Translate("MirrorHorizontal");
-      this.hButt1.Click += delegate(object s, EventArgs e)
+      this.cmdHorizontalID.Text = INSIGHTCommon.Translate("MirrorHorizontal");
+      this.cmdHorizontalID.Click += delegate(object s, EventArgs e)
       {
         fMirrorHorizontally = true;
         this.DialogResult = DialogResult.OK;
         this.Close();
       };
 
-      this.vButt2.Text = INSIGHTCommon.Translate("MirrorVertical");
-      this.vButt2.Click += delegate(object s, EventArgs e)
+      this.cmdVerticalID.Text = INSIGHTCommon.Translate("MirrorVertical");
+      this.cmdVerticalID.Click += delegate(object s, EventArgs e)
       {
         fMirrorHorizontally = false;
         this.DialogResult = DialogResult.OK;
         this.Close();
       };
 
-      this.cancelButt.Text = INSIGHTCommon.Translate("MirrorCancel");
-      this.cancelButt.Click += delegate(object s, EventArgs e)
+      this.cmdCancelID.Text = INSIGHTCommon.Translate("MirrorCancel");
+      this.cmdCancelID.Click += delegate(object s, EventArgs e)
       {
         this.DialogResult = DialogResult.Cancel;
         this.Close();

@@ -12,7 +12,7 @@ namespace Fusion.Scripting.Insight {
     private void InitializeComponent() {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPrices));
       this.listID = new System.Windows.Forms.ListBox();
-      this.colPrincID = new System.Windows.Forms.Label();
+      this.lblTotalID = new System.Windows.Forms.Label();
       this.cmdCloseID = new System.Windows.Forms.Button();
       this.SuspendLayout();
       //
@@ -27,16 +27,16 @@ namespace Fusion.Scripting.Insight {
       this.listID.Size = new System.Drawing.Size(275, 160);
       this.listID.TabIndex = 0;
       //
-      // colPrincID
+      // lblTotalID
       //
-      this.colPrincID.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+      this.lblTotalID.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                   | System.Windows.Forms.AnchorStyles.Right)));
-      this.colPrincID.AutoSize = true;
-      this.colPrincID.Location = new System.Drawing.Point(4, 180);
-      this.colPrincID.Name = "colPrincID";
-      this.colPrincID.Size = new System.Drawing.Size(35, 13);
-      this.colPrincID.TabIndex = 1;
-      this.colPrincID.Text = "label1";
+      this.lblTotalID.AutoSize = true;
+      this.lblTotalID.Location = new System.Drawing.Point(4, 180);
+      this.lblTotalID.Name = "lblTotalID";
+      this.lblTotalID.Size = new System.Drawing.Size(35, 13);
+      this.lblTotalID.TabIndex = 1;
+      this.lblTotalID.Text = "label1";
       //
       // cmdCloseID
       //
@@ -54,7 +54,7 @@ namespace Fusion.Scripting.Insight {
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(284, 232);
       this.Controls.Add(this.cmdCloseID);
-      this.Controls.Add(this.colPrincID);
+      this.Controls.Add(this.lblTotalID);
       this.Controls.Add(this.listID);
       this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
       this.Name = "frmPrices";
@@ -65,7 +65,7 @@ namespace Fusion.Scripting.Insight {
     }
 
     private System.Windows.Forms.ListBox listID;
-    private System.Windows.Forms.Label colPrincID;
+    private System.Windows.Forms.Label lblTotalID;
     private System.Windows.Forms.Button cmdCloseID;
   }
 }

@@ -17,7 +17,7 @@ namespace Fusion.Scripting.Insight {
         this.listID.Items.Add(str);
       }
 
-      this.colPrincID.Text = INSIGHTCommon.Translate("PriceTotal") + totalPrice;
+      this.lblTotalID.Text = INSIGHTCommon.Translate("PriceTotal") + totalPrice;
 
       this.cmdCloseID.Text = INSIGHTCommon.Translate("PriceCloseBtn");
       this.cmdCloseID.Click += delegate(object s, EventArgs e) {

@@ -159,7 +159,7 @@ namespace Program.Tests
                 Answer("Close");
                 form.ShowDialog();
                 Assert.Equal(new[] { "Unit A 10.00", "Unit B 2.50" }, ((ListBox)form.Controls["listID"]).Items.Cast<string>());
-                Assert.Equal("Total: 12.50", form.Controls["colPrincID"].Text);
+                Assert.Equal("Total: 12.50", form.Controls["lblTotalID"].Text);
             }
         }
 

@@ -74,9 +74,9 @@ namespace Zensania.CIC.PCS
 			((IContentBrowsable)fControl).AddProduct += new PCSEvents.ProductHandler(OnAddProduct);
 			((IContentBrowsable)fControl).GraphicalAssetsReceived += new PCSEvents.GraphicalAssetsHandler((s, e) => { StreamGraphicalAssets(e.SourceProduct, e.Assets, e.AssetCode); });
 			((IItemSwitchable)fControl).SwitchItemCompleted += new PCSEvents.SwitchItemHandler((s, e) => { OnGotProducts(e.SwitchInfo); });
-			((IContentBrowsable)fControl).ReplaceProduct += new PCSEvents.ProductHandler((s, e) => { OnReplaceProducts(e.ProductInfo); });
-			((IPCS)fControl).UserLogged += new PCSEvents.UserHandler((s, e) => { UserLoggedIn(true); });
-			((IPCS)fControl).UserUnlogged += new PCSEvents.UserHandler((s, e) => { UserLoggedIn(false); });
+			((IContentBrowsable)fControl).ReplaceProduct += new PCSEvents.ProductHandler((s, e) => { OnReplaceProduct(e.ProductInfo); });
+			fControl.UserLogged += new PCSEvents.UserHandler((s, e) => { UserLoggedIn(true); });
+			fControl.UserUnlogged += new PCSEvents.UserHandler((s, e) => { UserLoggedIn(false); });
 
 
 			// Add a general unhandled exception handler.
@@ -134,7 +134,7 @@ namespace Zensania.CIC.PCS
 		protected override void WndProc(ref Message m)
 		{
 			// build the messages from the engine ... 
-			if ((m.HWnd == this.Handle) && (fTaskMessage == (int)m.Msg))
+			if ((m.HWnd == this.Handle) && (fTaskMessage == m.Msg))
 			{
 				// WParam carries the command and LParam carries either a host window handle or a
 				// pointer to an ANSI string, depending on the command.
@@ -156,7 +156,7 @@ namespace Zensania.CIC.PCS
                         // end the message loop.
                         HandleDataMessage(wm, m.LParam);
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                     }
                 }
@@ -256,18 +256,18 @@ namespace Zensania.CIC.PCS
 		}
 
 		// Utilities
-		private void PostWindowMessage(ermTaskMessage message, int length, object data)
+		private void PostWindowMessage(ermTaskMessage message, int length, IntPtr data)
 		{
 			// The header struct is allocated with AllocHGlobal and posted; it is not freed here,
 			// so the receiver owns it.
 			trmCicMessageData messageData = new trmCicMessageData();
 			messageData.fMessage = message;
 			messageData.fLength = length;
-			IntPtr fIpc = Marshal.AllocHGlobal(Marshal.SizeOf(messageData));
-			Marshal.StructureToPtr(messageData, fIpc, false);
-			// LParam holds the JSON string pointer, the own form handle at startup, or zero when
-			// there is no payload.
-			PostMessage(fParent, fTaskMessage, fIpc, (IntPtr)data);
+			IntPtr header = Marshal.AllocHGlobal(Marshal.SizeOf(messageData));
+			Marshal.StructureToPtr(messageData, header, false);
+			// LParam holds the JSON string pointer, the own form handle at startup, the content view's
+			// handle for ShowBrowser, or zero when there is no payload.
+			PostMessage(fParent, fTaskMessage, header, data);
 		}
 
 		private void PostTaskMessage(ermTaskMessage message, object obj)
@@ -276,9 +276,8 @@ namespace Zensania.CIC.PCS
 			IntPtr data = IntPtr.Zero;
 			if (obj != null)
 			{
-				JavaScriptSerializer serializer;
 				// Increase the max JSON string size
-				serializer = new JavaScriptSerializer() { MaxJsonLength = Int32.MaxValue };
+				JavaScriptSerializer serializer = new JavaScriptSerializer() { MaxJsonLength = Int32.MaxValue };
 				string jsonData = serializer.Serialize(obj);
 				data = Marshal.StringToHGlobalAnsi(jsonData);
 				// Length counts characters, which equals the ANSI byte count only when every
@@ -371,7 +370,7 @@ namespace Zensania.CIC.PCS
 			}
 			PostTaskMessage(ermTaskMessage.GotChangedProducts, switches);
 		}
-		private void OnReplaceProducts(Product product)
+		private void OnReplaceProduct(Product product)
 		{
 			PostTaskMessage(ermTaskMessage.ReplaceProduct, product);
 		}

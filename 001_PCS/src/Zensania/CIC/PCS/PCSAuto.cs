@@ -15,7 +15,7 @@ namespace Zensania.CIC.PCS
 	/// </summary>
 	internal class PCSAuto
 	{
-		const int kArgHProcess = 0;
+		const int kArgParentProcessId = 0;
 		const int kArgHwndParent = 1;
 		const int kArgPosType = 2;
 		const int kArgLangCode = 3;
@@ -48,7 +48,7 @@ namespace Zensania.CIC.PCS
 				Process parent = null;
 				try
 				{
-					parent = Process.GetProcessById(int.Parse(lines[kArgHProcess], NumberStyles.HexNumber));
+					parent = Process.GetProcessById(int.Parse(lines[kArgParentProcessId], NumberStyles.HexNumber));
 				}
 				catch (ArgumentException)
 				{
